@@ -1,0 +1,118 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Drawing.Text;
+
+
+namespace selvoRix
+{
+    /// <summary>
+    /// 自定义字体解决方案
+    /// </summary>
+    public static class FontLoader
+    {
+        public static Font GetResoruceFont(byte[] fontFileRes, float emSize, GraphicsUnit unit = GraphicsUnit.Point)
+        {
+            try
+            {
+                if (fontFileRes == null || fontFileRes.Length == 0)
+                {
+                    throw new ArgumentNullException("fontFileRes");
+                }
+                IntPtr pFontBuffer = Marshal.AllocHGlobal(fontFileRes.Length);
+                Marshal.Copy(fontFileRes, 0, pFontBuffer, fontFileRes.Length);
+                Font result;
+                using (PrivateFontCollection pfc = new PrivateFontCollection())
+                {
+                    pfc.AddMemoryFont(pFontBuffer, fontFileRes.Length);
+                    result = new Font(pfc.Families[0], emSize, FontStyle.Regular, unit);
+                }
+                return result;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e);
+                return null;
+            }
+        }
+
+        public static Font GetResourceFont(object resource, int resourceLength, float emSize)
+        {
+            var h = GCHandle.Alloc(resource, GCHandleType.Pinned);
+            var p = h.AddrOfPinnedObject();
+
+            Font result;
+            using (PrivateFontCollection pfc = new PrivateFontCollection())
+            {
+                pfc.AddMemoryFont(p, resourceLength);
+                result = new Font(pfc.Families[0], emSize);
+            }
+            return result;
+        }
+
+        public static Font GetFileFont(string fontFileName, float emSize)
+        {
+            if (string.IsNullOrWhiteSpace(fontFileName) || !System.IO.File.Exists(fontFileName))
+            {
+                throw new ArgumentNullException("fontFileName");
+            }
+            Font result;
+            using (PrivateFontCollection pfc = new PrivateFontCollection())
+            {
+                pfc.AddFontFile(fontFileName);
+                result = new Font(pfc.Families[0], emSize, FontStyle.Regular);
+            }
+            return result;
+        }
+
+        public static Font GetFontByFile(string fileName, float emSize = 22f, GraphicsUnit graphicsUnit = GraphicsUnit.Point)
+        {
+            try
+            {
+                FontStyle style = FontStyle.Regular;
+                using (var reader = new FontReader(fileName))
+                {
+                    var fsSelection = reader.GetFontTable(new System.Collections.Generic.List<string>() { "OS/2" }).Os2Table.fsSelection;
+                    var itacle = (fsSelection & 0x01);
+                    var bold = (fsSelection & 0x20) >> 5;
+                    var regular = (fsSelection & 0x40) >> 6;
+
+                    if (regular == 0x01)
+                    {
+                        style = FontStyle.Regular;
+                    }
+                    else if (bold == 0x01)
+                    {
+                        if (itacle == 0x01)
+                        {
+                            style = FontStyle.Bold | FontStyle.Italic;
+                        }
+                        else
+                        {
+                            style = FontStyle.Bold;
+                        }
+                    }
+                    else if (itacle == 0x01)
+                    {
+                        style = FontStyle.Italic;
+                    }
+                }
+                Font result;
+                using (PrivateFontCollection pfc = new PrivateFontCollection())
+                {
+                    pfc.AddFontFile(fileName);
+                    if(pfc.Families.Length<1 || string.IsNullOrWhiteSpace(pfc.Families[0].Name))
+                    {
+                        return null;
+                    }
+                    result = new Font(pfc.Families[0], emSize, style, graphicsUnit);
+                }
+                return result;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+    }
+}

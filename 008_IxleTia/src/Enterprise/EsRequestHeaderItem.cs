@@ -1,0 +1,21 @@
+using System.Collections.Specialized;
+
+namespace IxleTia.Enterprise
+{
+    public class EsRequestHeaderItem
+    {
+        public EsRequestHeaderItem(NameValueCollection headers)
+        {
+            int tmp;
+
+            PlatformId = !int.TryParse(headers["PlatformId"], out tmp) ? -1 : tmp;
+            ClientVersion = headers["ClientVersion"];
+            DiskSn = headers["DiskSn"];
+        }
+
+        public int PlatformId { get; set; }
+        public string ClientVersion { get; set; }
+        public string DiskSn { get; set; }
+        public bool IsInvalid { get { return PlatformId < 0 || PlatformId  > 2 || string.IsNullOrWhiteSpace(ClientVersion) || string.IsNullOrWhiteSpace(DiskSn); } }
+    }
+}

@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+namespace IxleTia
+{
+    public class FontFreeTagList : List<FontFreeTagItem>
+    { }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+using syneTia;
+
+namespace IxleTia
+{
+    public class FontSetList : List<FontSetItem>
+    { }
+}

@@ -1,0 +1,9 @@
+using syneTia;
+
+namespace IxleTia
+{
+    public class IpItem : BaseDataEntity
+    {
+        public string Ip { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace IxleTia
+{
+    public class OemUserStatisticsList :List<OemUserStatisticsItem>
+    {
+        public OemUserStatisticsList()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace IxleTia.Statistics
+{
+    public class FontActivateStatisticsList : List<FontActivateStatisticsItem>
+    {
+        public FontActivateStatisticsList() { }
+    }
+}

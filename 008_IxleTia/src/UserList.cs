@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace IxleTia
+{
+    public class UserList : List<UserItem>
+    {
+        public UserList() { }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace IxleTia
+{
+    public class UserRegisterStatisticsList : List<UserRegisterStatisticsItem>
+    {
+        public UserRegisterStatisticsList() { }
+    }
+}
