@@ -6,7 +6,6 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using IWshRuntimeLibrary;
 using File = System.IO.File;
 
 namespace syneTia
