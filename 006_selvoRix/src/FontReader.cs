@@ -736,7 +736,18 @@ namespace selvoRix
                 fs.Read(glyfTableItemBody.instructions, 0, glyfTableItemBody.instructionLength);
             }
             glyfTableItemBody.flags = new byte[glyfTableItemBody.numberOfPoints];
-            fs.Read(glyfTableItemBody.flags, 0, glyfTableItemBody.numberOfPoints);
+            for (int i = 0; i < glyfTableItemBody.numberOfPoints; i++)
+            {
+                var flag = (byte)fs.ReadByte();
+                glyfTableItemBody.flags[i] = flag;
+                if ((flag & 0x08) != 0)//Repeat: the next byte counts further copies of this flag
+                {
+                    for (int repeat = fs.ReadByte(); repeat > 0 && i + 1 < glyfTableItemBody.numberOfPoints; repeat--)
+                    {
+                        glyfTableItemBody.flags[++i] = flag;
+                    }
+                }
+            }
             glyfTableItemBody.xCoordinates = new short[glyfTableItemBody.numberOfPoints];
             for (int i = 0; i < glyfTableItemBody.numberOfPoints; i++)
             {

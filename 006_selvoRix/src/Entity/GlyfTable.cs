@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace selvoRix.Entity
+{
+    /// <summary>
+    /// 符号表
+    /// </summary>
+    public class GlyfTable : List<GlyfTableItem>
+    {
+    }
+}
