@@ -48,7 +48,8 @@ namespace albeTia
 				{
 					return new AuthorizationCodeItem
 					{
-						Code = dict["code"]
+						Code = dict["code"],
+						Msg = dict.ContainsKey("msg") ? dict["msg"] : null
 					};
 				}
 				return null;

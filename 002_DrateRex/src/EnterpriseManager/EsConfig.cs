@@ -2,10 +2,11 @@
  * Holds the enterprise app credentials, the base server address and the endpoint URLs, and builds
  * the timestamp and signature that every enterprise request carries. The endpoint URLs are read
  * once, at type initialization, by appending paths from an embedded resource to ServerUrl.
- * GenerateSign and GetTimeStamp are stateless and are called once per request by the manager
- * classes.
+ * GetTimeStamp and then GenerateSign are called once per request by the manager classes; the sign
+ * covers the timestamp that GetTimeStamp last gave the calling thread.
  */
 using System;
+using System.Configuration;
 using System.Reflection;
 using System.Resources;
 using syneTia;
@@ -26,15 +27,20 @@ namespace DrateRex.EnterpriseManager
         /// </summary>
         public static readonly String Appid = "YOUR_APP_ID";
 
-        public static readonly String ServerUrl = "http://203.0.113.10";
+        public static readonly String ServerUrl = ConfigurationManager.AppSettings["ServerUrl"] ?? "http://203.0.113.10";
+        /// <summary>
+        /// The timestamp that GetTimeStamp last gave this thread's request, which the sign covers.
+        /// </summary>
+        [ThreadStatic]
+        private static string _timeStamp;
         /// <summary>
         /// Places the query-style text between two copies of AppKey and hashes it with
-        /// Md5Coder.Md5, taking its own timestamp; with key K, id A, method M and timestamp 1500,
-        /// the hashed text is "Kappid=A&amp;method=M&amp;timestamp=1500K".
+        /// Md5Coder.Md5, taking the timestamp just given to the request; with key K, id A, method M
+        /// and timestamp 1500, the hashed text is "Kappid=A&amp;method=M&amp;timestamp=1500K".
         /// </summary>
         public static string GenerateSign(string methodName)
         {
-            string signedValue = AppKey + "appid=" + Appid + "&method=" + methodName + "&timestamp=" + GetTimeStamp() +
+            string signedValue = AppKey + "appid=" + Appid + "&method=" + methodName + "&timestamp=" + (_timeStamp ?? GetTimeStamp()) +
                                  AppKey;
             return Md5Coder.Md5(signedValue);
         }
@@ -45,7 +51,7 @@ namespace DrateRex.EnterpriseManager
             // converted to local time, both sides of the subtraction are local. For example, 1.5 s
             // past it is 15,000,000 ticks, which yields "1500".
             var time = (DateTime.Now.Ticks - startTime.Ticks) / 10000;
-            return time.ToString();
+            return _timeStamp = time.ToString();
         }
         /// <summary>
         /// Static fields initialize in textual order, so this field and ServerUrl must stay above
