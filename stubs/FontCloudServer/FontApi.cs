@@ -103,12 +103,7 @@ namespace FontCloudServer
             Handlers["FontApplyManagerApiUrl/AddFontApplyItem"] = c => Record(c.Read<FontApplyItem>(), Store.Applies);
             Handlers["ClientOperaManagerApiUrl"] = c => Record(c.Read<ClientOperaItem>(), Store.Records);
             Handlers["OemManagerApiUrl/AddOemUrlLogItem"] = c => Record(c.Read<OemUrlLogItem>(), Store.Records);
-            Handlers["UserArrivalRateStatisticsApiUrl/SetUserArrivalRateStatisticsItem"] = c =>
-            {
-                var sent = c.Read<UserArrivalRateStatisticsItem>();
-                sent.UserCount = sent.UserGuidList?.Distinct().Count() ?? 0;
-                return Record(sent, Store.Records);
-            };
+            Handlers["UserArrivalRateStatisticsApiUrl/SetUserArrivalRateStatisticsItem"] = c => Record(c.Read<UserArrivalRateStatisticsItem>(), Store.Records);
 
             Handlers["FontEffectManagerApiUrl"] = c =>
             {
