@@ -5,6 +5,7 @@ cd "$(dirname "$0")"
 dotnet build FontClient.slnx -c Release -nologo -v q -clp:ErrorsOnly
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)
 export MONO_IOMAP=all
+rm -f tests/bin/results.xml
 set +e
 mono "$runner/xunit.console.exe" tests/bin/Release/Tests.dll -noshadow -xml tests/bin/results.xml
 rc=$?

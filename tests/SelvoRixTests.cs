@@ -130,6 +130,9 @@ namespace Tests
             var title = Decode(builder.BuildFontImageBase64String(Sans, "", Color.Black, Color.White, true, 32, 96));
             Assert.True(title.Width > image.Width);
             Assert.StartsWith("fail: ", builder.BuildFontImageBase64String("/no/such.ttf", "x", Color.Black, Color.White, true, 32, 96));
+            var junk = Path.GetTempFileName();
+            File.WriteAllText(junk, "not a font");
+            Assert.StartsWith("fail: ", builder.BuildFontImageBase64String(junk, "x", Color.Black, Color.White, true, 32, 96));
             var file = Path.GetTempFileName();
             Assert.Equal("", builder.BuildFontImage(Sans, file, "Hi", Color.Red, Color.White, false, 72, 96));
             Assert.Equal(image.Size, new Bitmap(file).Size);

@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using System.Web;
 using System.Web.SessionState;
 using ICSharpCode.SharpZipLib.Zip;
@@ -260,21 +259,22 @@ namespace Tests
         {
             _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             _listener.Start();
-            new Thread(() =>
+            // No thread waits in GetContext: under Mono, Close does not wake it.
+            AsyncCallback next = null;
+            next = result =>
             {
-                while (_listener.IsListening)
+                try
                 {
-                    try
-                    {
-                        var ctx = _listener.GetContext();
-                        handler(ctx);
-                        ctx.Response.Close();
-                    }
-                    catch (Exception)
-                    {
-                    }
+                    var ctx = _listener.EndGetContext(result);
+                    _listener.BeginGetContext(next, null);
+                    handler(ctx);
+                    ctx.Response.Close();
                 }
-            }) { IsBackground = true }.Start();
+                catch (Exception)
+                {
+                }
+            };
+            _listener.BeginGetContext(next, null);
         }
 
         public static int FreePort()

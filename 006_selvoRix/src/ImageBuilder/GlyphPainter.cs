@@ -63,7 +63,12 @@ namespace selvoRix.ImageBuilder
                 }
             }
 
-            using (var font = StbTrueType.CreateFont(File.ReadAllBytes(fontFile), 0) ?? throw new InvalidDataException(fontFile + " is not a font file."))
+            var data = File.ReadAllBytes(fontFile);
+            fixed (byte* bytes = data)
+            {
+                if (StbTrueType.stbtt_GetNumberOfFonts(bytes) < 1) throw new InvalidDataException(fontFile + " is not a font file.");
+            }
+            using (var font = StbTrueType.CreateFont(data, 0) ?? throw new InvalidDataException(fontFile + " is not a font file."))
             using (var path = new GraphicsPath(FillMode.Winding))
             {
                 int ascent, descent, lineGap;
