@@ -14,7 +14,7 @@ namespace Illustrator
     {
         
         [System.Runtime.InteropServices.DispIdAttribute(1936026725)]
-        object TextSelection
+        dynamic TextSelection
         {
             [System.Runtime.InteropServices.DispIdAttribute(1936026725)]
             [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]

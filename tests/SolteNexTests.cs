@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Newtonsoft.Json.Linq;
+using solteNex;
+using syneTia;
+using Xunit;
+using static Tests.CloudServer;
+
+namespace Tests
+{
+    [CollectionDefinition("adobe", DisableParallelization = true)]
+    public class AdobeCollection
+    {
+    }
+
+    /// <summary>
+    /// Runs the script jobs against stubs/Adobe: a copy of node named like the application, which
+    /// runs the generated script against a JSON document beside it.
+    /// </summary>
+    [Collection("adobe")]
+    public class SolteNexTests
+    {
+        private sealed class RunningApp : IDisposable
+        {
+            private readonly Process _idle;
+            public readonly string DocumentFile;
+
+            public RunningApp(string name, JObject document)
+            {
+                Environment.SetEnvironmentVariable("NODE_OPTIONS", "--require " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "host.js"));
+                var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+                var exe = Path.Combine(dir, name);
+                File.Copy(Process.Start(new ProcessStartInfo("sh", "-c \"command -v node\"") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadLine(), exe);
+                Process.Start("chmod", "+x " + exe).WaitForExit();
+                DocumentFile = Path.Combine(dir, name + ".json");
+                File.WriteAllText(DocumentFile, document.ToString());
+                _idle = Process.Start(new ProcessStartInfo(exe) { UseShellExecute = false });
+                for (var i = 0; i < 50 && ProcessManager.GetProcessExecutablePath(name) != exe; i++) Thread.Sleep(100);
+            }
+
+            public JObject Document => JObject.Parse(File.ReadAllText(DocumentFile));
+
+            public void Dispose()
+            {
+                _idle.Kill();
+                _idle.WaitForExit();
+            }
+        }
+
+        private static JObject PhotoshopDocument() => JObject.Parse(@"{ documents: [ { activeLayer: 1, layers: [
+            { typename: 'ArtLayer', kind: 'NORMAL' },
+            { typename: 'ArtLayer', kind: 'TEXT', textItem: { contents: 'Poster title', font: 'DejaVuSerif' } },
+            { typename: 'LayerSet', layers: [ { typename: 'ArtLayer', kind: 'TEXT', textItem: { contents: 'x', font: 'Cantarell-Regular' } },
+                                              { typename: 'ArtLayer', kind: 'TEXT', textItem: { contents: 'y', font: 'DejaVuSerif' } } ] } ] } ] }");
+
+        [Fact]
+        public void IllustratorScriptSetsSelectedTextFont()
+        {
+            Assert.Equal(AdobeErrorType.NoRunning, IllustratorManager.SetSelectionFontByPostNameByscript("DejaVuSans-Bold", out _));
+            using (var app = new RunningApp("Illustrator", JObject.Parse(@"{
+                textFonts: [ { name: 'DejaVuSans', family: 'DejaVu Sans' }, { name: 'DejaVuSans-Bold', family: 'DejaVu Sans' } ],
+                documents: [ { textFrames: [ { contents: 'Hello world', selection: 'Hello', font: 'DejaVuSans' },
+                                             { contents: 'Other', selection: null, font: 'DejaVuSans' } ] } ] }")))
+            {
+                Assert.Equal(AdobeErrorType.None, IllustratorManager.SetSelectionFontByPostNameByscript("DejaVuSans-Bold", out var content));
+                Assert.Equal("Hello", content.TrimEnd());
+                var frames = app.Document["documents"][0]["textFrames"];
+                Assert.Equal("DejaVuSans-Bold", (string)frames[0]["font"]);
+                Assert.Equal("DejaVuSans", (string)frames[1]["font"]);
+            }
+        }
+
+        [Fact]
+        public void PhotoshopScriptSetsActiveTextLayerFont()
+        {
+            using (var app = new RunningApp("Photoshop", PhotoshopDocument()))
+            {
+                Assert.Equal(AdobeErrorType.None, PhotoshopManager.SetSelectionFontByPostNameByscript("DejaVuSans-Bold", out var content));
+                Assert.Equal("Poster title", content.TrimEnd());
+                Assert.Equal("DejaVuSans-Bold", (string)app.Document["documents"][0]["layers"][1]["textItem"]["font"]);
+                var exe = Path.ChangeExtension(app.DocumentFile, null);
+                Assert.Equal(AdobeErrorType.None, PhotoshopManager.SetSelectionFontByPostNameByscript("Cantarell-Regular", exe, out content));
+                Assert.Equal("Cantarell-Regular", (string)app.Document["documents"][0]["layers"][1]["textItem"]["font"]);
+            }
+        }
+
+        [Fact]
+        public void PhotoshopScriptListsUsedFonts()
+        {
+            Assert.Equal(AdobeErrorType.NoRunning, Wait<AdobeErrorType>(h => PhotoshopManager.GetUsedFontsByscript(h.Invoke, null)));
+            using (new RunningApp("Photoshop", PhotoshopDocument()))
+            {
+                var fonts = Wait<List<string>>(h => PhotoshopManager.GetUsedFontsByscript(null, h.Invoke));
+                // the log ends in the newline that writeln wrote, which the manager keeps as a last entry
+                Assert.Equal(new[] { "DejaVuSerif", "Cantarell-Regular", "" }, fonts.ConvertAll(f => f.Trim()));
+            }
+        }
+
+        [Fact]
+        public void AfterEffectsScriptSetsSelectedLayerFonts()
+        {
+            using (var app = new RunningApp("AfterFX", JObject.Parse(@"{ project: { activeItem: { typename: 'CompItem', layers: [
+                { selected: true, text: { text: 'Intro', font: 'DejaVuSans' } }, { selected: false, text: { text: 'Credits', font: 'DejaVuSans' } } ] } } }")))
+            {
+                Assert.Equal(AdobeErrorType.None, AfterfxManager.SetSelectionFontByPostNameByscript("DejaVuSerif", out _));
+                var layers = app.Document["project"]["activeItem"]["layers"];
+                for (var i = 0; i < 50 && (string)layers[0]["text"]["font"] != "DejaVuSerif"; i++)
+                {
+                    Thread.Sleep(100);
+                    layers = app.Document["project"]["activeItem"]["layers"];
+                }
+                Assert.Equal("DejaVuSerif", (string)layers[0]["text"]["font"]);
+                Assert.Equal("DejaVuSans", (string)layers[1]["text"]["font"]);
+            }
+        }
+
+        [Fact]
+        public void ComJobsReportNotRunning()
+        {
+            Assert.False(IllustratorManager.IsRunning());
+            Assert.False(IllustratorManager.SetSelectionFont("DejaVu Sans"));
+            Assert.Equal(AdobeErrorType.NoRunning, IllustratorManager.SetSelectionFontByPostName("DejaVuSans", out _));
+            Assert.False(PhotoshopManager.IsRunning());
+            Assert.False(PhotoshopManager.SetSelectionFont("DejaVu Sans"));
+            Assert.Equal(AdobeErrorType.NoRunning, PhotoshopManager.SetSelectionFontByPostName("DejaVuSans", out _));
+            IllustratorManager.CreateDocument();
+            IllustratorManager.OpenDocument("/tmp/none.ai");
+            IllustratorManager.OpenAndSaveAsPdf("/tmp/none.ai");
+            Assert.Equal(AdobeErrorType.FontError, InDesignManager.SetSelectionFontByPostName("DejaVuSans", out var message));
+            Assert.NotEmpty(message);
+            Assert.Equal(AdobeErrorType.NoRunning, InDesignManager.SetSelectionFontByPostNameByscript("DejaVuSans", out _));
+        }
+    }
+}
