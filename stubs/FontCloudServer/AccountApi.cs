@@ -192,13 +192,14 @@ namespace FontCloudServer
 
         private static object SendCode(Call call, Func<UserItem, string> address, string purpose, bool mustExist, string refuseCode)
         {
-            var value = address(call.Read<UserItem>());
+            var sent = call.Read<UserItem>();
+            var value = address(sent);
             if (string.IsNullOrWhiteSpace(value)) return Refuse<UserItem>(refuseCode.StartsWith("002") ? "002001" : "003001");
             if ((Find(address, value) != null) != mustExist) return Refuse<UserItem>(refuseCode);
             var code = Random.Next(100000, 1000000).ToString();
             Store.Codes[CodeKey(value, purpose)] = new KeyValuePair<string, DateTime>(code, DateTime.Now.AddMinutes(10));
             Console.WriteLine("sent: code {0} to {1} for {2}", code, value, purpose);
-            return new UserItem { Tel = call.Read<UserItem>().Tel, Email = call.Read<UserItem>().Email };
+            return new UserItem { Tel = sent.Tel, Email = sent.Email };
         }
 
         /// <summary>

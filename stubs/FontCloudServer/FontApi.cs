@@ -254,6 +254,7 @@ namespace FontCloudServer
                     font.UserOrdinal = sent.FirstOrDefault(f => same(f, font))?.UserOrdinal ?? font.UserOrdinal;
                 return new FontList().Also(ordered => ordered.AddRange(list.OrderBy(f => f.UserOrdinal)));
             });
+            if (!groups) return;
             Handlers[prefix + "Rename" + map] = c => change(c, (list, sent) =>
             {
                 foreach (var group in list)
