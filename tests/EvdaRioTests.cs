@@ -93,6 +93,8 @@ namespace Tests
             Assert.StartsWith("fail: ", missing.ExceptionMessage);
             Assert.Equal("fail: font is invalid", missing.BuildImageEn(dir + "x.png"));
             Assert.False(FontImageBuilder1.BuildImage("/no/such.ttf", dir + "y.png"));
+            File.WriteAllBytes(dir + "empty.ttf", new byte[0]);
+            Assert.False(FontImageBuilder1.BuildImage(dir + "empty.ttf", dir + "z.png"));
         }
 
         [Fact]

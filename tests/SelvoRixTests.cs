@@ -91,6 +91,9 @@ namespace Tests
             Assert.Contains("font-weight=\"400\"", text);
             Assert.Contains("underline-position=\"-40\"", text);
             Assert.EndsWith("</svg>", text.Trim());
+            // the first cmap subtable of this font is format 0; the range comes from the format 4 one
+            new selvoRix.FontConverter().Font2Svg(Chinese, svg);
+            Assert.Contains("unicode-range=\"U+9-FFE5\"", File.ReadAllText(svg));
         }
 
         [Fact]
@@ -105,6 +108,12 @@ namespace Tests
             Assert.Throws<ArgumentNullException>(() => FontLoader.GetFileFont("/no/such.ttf", 12));
             Assert.Equal("DejaVu Sans", FontLoader.GetResoruceFont(File.ReadAllBytes(Sans), 10).FontFamily.Name);
             Assert.Null(FontLoader.GetResoruceFont(new byte[0], 10));
+            using (var bitmap = new Bitmap(100, 40))
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                foreach (var font in new[] { FontLoader.GetFontByFile(Sans), FontLoader.GetFileFont(Sans, 20), FontLoader.GetResoruceFont(File.ReadAllBytes(Sans), 10) })
+                    graphics.DrawString("Ag", font, Brushes.Black, 0, 0);
+            }
         }
 
         public static Bitmap Decode(string base64) => new Bitmap(new MemoryStream(Convert.FromBase64String(base64)));

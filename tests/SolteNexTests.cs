@@ -66,7 +66,7 @@ namespace Tests
                                              { contents: 'Other', selection: null, font: 'DejaVuSans' } ] } ] }")))
             {
                 Assert.Equal(AdobeErrorType.None, IllustratorManager.SetSelectionFontByPostNameByscript("DejaVuSans-Bold", out var content));
-                Assert.Equal("Hello", content.TrimEnd());
+                Assert.Equal("Hello", content);
                 var frames = app.Document["documents"][0]["textFrames"];
                 Assert.Equal("DejaVuSans-Bold", (string)frames[0]["font"]);
                 Assert.Equal("DejaVuSans", (string)frames[1]["font"]);
@@ -79,7 +79,7 @@ namespace Tests
             using (var app = new RunningApp("Photoshop", PhotoshopDocument()))
             {
                 Assert.Equal(AdobeErrorType.None, PhotoshopManager.SetSelectionFontByPostNameByscript("DejaVuSans-Bold", out var content));
-                Assert.Equal("Poster title", content.TrimEnd());
+                Assert.Equal("Poster title", content);
                 Assert.Equal("DejaVuSans-Bold", (string)app.Document["documents"][0]["layers"][1]["textItem"]["font"]);
                 var exe = Path.ChangeExtension(app.DocumentFile, null);
                 Assert.Equal(AdobeErrorType.None, PhotoshopManager.SetSelectionFontByPostNameByscript("Cantarell-Regular", exe, out content));
@@ -94,8 +94,7 @@ namespace Tests
             using (new RunningApp("Photoshop", PhotoshopDocument()))
             {
                 var fonts = Wait<List<string>>(h => PhotoshopManager.GetUsedFontsByscript(null, h.Invoke));
-                // the log ends in the newline that writeln wrote, which the manager keeps as a last entry
-                Assert.Equal(new[] { "DejaVuSerif", "Cantarell-Regular", "" }, fonts.ConvertAll(f => f.Trim()));
+                Assert.Equal(new[] { "DejaVuSerif", "Cantarell-Regular" }, fonts);
             }
         }
 

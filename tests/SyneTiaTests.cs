@@ -134,7 +134,7 @@ namespace Tests
         {
             Assert.Equal("A9993E364706816ABA3E25717850C26C9CD0D89D", Sha1Coder.Sha1("abc"));
             Assert.Equal("900150983CD24FB0D6963F7D28E17F72", Md5Coder.Md5("abc"));
-            Assert.Equal("%41%a", MyUrlEncoder.UrlEncode("A\n"));
+            Assert.Equal("%41%0a", MyUrlEncoder.UrlEncode("A\n"));
             Assert.Equal("%e5%ad%97", MyUrlEncoder.UrlEncode("字"));
         }
 
@@ -231,6 +231,14 @@ namespace Tests
             Assert.NotNull(ProcessManager.GetProcessByName(current.ProcessName));
             Assert.False(string.IsNullOrWhiteSpace(ProcessManager.GetProcessExecutablePath(current)));
             Assert.Equal("", ProcessManager.GetProcessExecutablePath("no_such_process_x"));
+        }
+
+        [Fact]
+        public void ProcessorIsRunningOnceTheFirstInstanceHoldsTheName()
+        {
+            var name = "syneTia-test-" + Guid.NewGuid();
+            Assert.False(new Processor().IsRunning(name));
+            Assert.True(new Processor().IsRunning(name));
         }
 
         [Fact]

@@ -21,7 +21,7 @@ namespace albeTia
 			var sb = new StringBuilder();
 			foreach (var c in Encoding.UTF8.GetBytes(url))
 			{
-				sb.Append("%" + Convert.ToString(c, 16));
+				sb.Append("%" + c.ToString("x2"));
 			}
 			return sb.ToString();
 		}

@@ -15,6 +15,7 @@ namespace selvoRix
         {
             FontReader reader = new FontReader(fontFileName);
             FontTable fonttable = reader.GetFontTable(new List<string>() { "cmap", "glyf", "head", "loca", "name", "OS/2", "post" });
+            CmapSubTableFormat4 format4 = fonttable.CmapTable.CmapSubTables.Find(subTable => subTable.Format4 != null).Format4;
 
             using (StreamWriter sw = new StreamWriter(svgFileName, false, Encoding.Default))
             {
@@ -39,7 +40,7 @@ namespace selvoRix
                 sw.WriteLine("\t\tbbox=\"{0} {1} {2} {3}\"", fonttable.HeadTable.xMin, fonttable.HeadTable.yMin, fonttable.HeadTable.xMax, fonttable.HeadTable.yMax);
                 sw.WriteLine("\t\tunderline-thickness=\"{0}\"", fonttable.PostTable.PostHeader.underlineThickness);
                 sw.WriteLine("\t\tunderline-position=\"{0}\"", fonttable.PostTable.PostHeader.underlinePosition);
-                sw.WriteLine("\t\tunicode-range=\"U+{0}-{1}\"", fonttable.CmapTable.CmapSubTables[0].Format4.startCount[0].ToString("X"), fonttable.CmapTable.CmapSubTables[0].Format4.endCount[fonttable.CmapTable.CmapSubTables[0].Format4.endCount.Length - 2].ToString("X"));
+                sw.WriteLine("\t\tunicode-range=\"U+{0}-{1}\"", format4.startCount[0].ToString("X"), format4.endCount[format4.endCount.Length - 2].ToString("X"));
                 sw.WriteLine("\t/>");
                 sw.WriteLine("\t<missing-glyph />");
                 sw.WriteLine("</font>");

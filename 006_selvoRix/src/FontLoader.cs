@@ -11,6 +11,11 @@ namespace selvoRix
     /// </summary>
     public static class FontLoader
     {
+        /// <summary>
+        /// 已加载的字体集合; 其字体使用期间集合须保持存活, 故不释放
+        /// </summary>
+        private static readonly System.Collections.Generic.List<PrivateFontCollection> PrivateFontCollections = new System.Collections.Generic.List<PrivateFontCollection>();
+
         public static Font GetResoruceFont(byte[] fontFileRes, float emSize, GraphicsUnit unit = GraphicsUnit.Point)
         {
             try
@@ -22,7 +27,8 @@ namespace selvoRix
                 IntPtr pFontBuffer = Marshal.AllocHGlobal(fontFileRes.Length);
                 Marshal.Copy(fontFileRes, 0, pFontBuffer, fontFileRes.Length);
                 Font result;
-                using (PrivateFontCollection pfc = new PrivateFontCollection())
+                PrivateFontCollection pfc = new PrivateFontCollection();
+                PrivateFontCollections.Add(pfc);
                 {
                     pfc.AddMemoryFont(pFontBuffer, fontFileRes.Length);
                     result = new Font(pfc.Families[0], emSize, FontStyle.Regular, unit);
@@ -42,7 +48,8 @@ namespace selvoRix
             var p = h.AddrOfPinnedObject();
 
             Font result;
-            using (PrivateFontCollection pfc = new PrivateFontCollection())
+            PrivateFontCollection pfc = new PrivateFontCollection();
+            PrivateFontCollections.Add(pfc);
             {
                 pfc.AddMemoryFont(p, resourceLength);
                 result = new Font(pfc.Families[0], emSize);
@@ -57,7 +64,8 @@ namespace selvoRix
                 throw new ArgumentNullException("fontFileName");
             }
             Font result;
-            using (PrivateFontCollection pfc = new PrivateFontCollection())
+            PrivateFontCollection pfc = new PrivateFontCollection();
+            PrivateFontCollections.Add(pfc);
             {
                 pfc.AddFontFile(fontFileName);
                 result = new Font(pfc.Families[0], emSize, FontStyle.Regular);
@@ -98,7 +106,8 @@ namespace selvoRix
                     }
                 }
                 Font result;
-                using (PrivateFontCollection pfc = new PrivateFontCollection())
+                PrivateFontCollection pfc = new PrivateFontCollection();
+                PrivateFontCollections.Add(pfc);
                 {
                     pfc.AddFontFile(fileName);
                     if(pfc.Families.Length<1 || string.IsNullOrWhiteSpace(pfc.Families[0].Name))

@@ -14,9 +14,7 @@ namespace syneTia
             var dataBytes = Encoding.UTF8.GetBytes(url);
             foreach (var t in dataBytes)
             {
-                // Convert.ToString(t, 16) gives lowercase hex without padding, so byte 0x41
-                // becomes %41 and byte 10 becomes %a.
-                strBuilder.Append("%" + Convert.ToString(t, 16));
+                strBuilder.Append("%" + t.ToString("x2"));
             }
             return strBuilder.ToString();
         }

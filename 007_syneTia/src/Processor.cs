@@ -30,16 +30,20 @@ namespace syneTia
         [DllImport("User32.dll", EntryPoint = "SetForegroundWindow")]
         private static extern bool SetForegroundWindow(IntPtr hWnd);
 
+        /// <summary>
+        /// The named mutex that the first instance keeps while it runs.
+        /// </summary>
+        private static Mutex _runningMutex;
+
         public bool IsRunning(string productName)
         {
             bool createdNew;
-            // createdNew is true when no mutex with this name was already open; the mutex is
-            // closed at once, so afterwards the call holds nothing.
-            using (var mutex = new Mutex(false, productName, out createdNew))
-            {
+            var mutex = new Mutex(false, productName, out createdNew);
+            if (createdNew)
+                _runningMutex = mutex;
+            else
                 mutex.Close();
-            }
-            return createdNew;
+            return !createdNew;
         }
 
         public static Process GetRunningProcess()

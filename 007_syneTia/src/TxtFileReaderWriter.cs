@@ -17,12 +17,12 @@ namespace syneTia
         }
 
         /// <summary>
-        /// 读取文本文件; trimEnd 为真时去掉末尾的空白与换行
+        /// 读取文本文件; keepLineBreaks 为假时去掉其中的换行
         /// </summary>
-        public static string GetStringFromFile(string fileName, bool trimEnd, Encoding encoding)
+        public static string GetStringFromFile(string fileName, bool keepLineBreaks, Encoding encoding)
         {
             var text = File.ReadAllText(fileName, encoding);
-            return trimEnd ? text.TrimEnd() : text;
+            return keepLineBreaks ? text : text.Replace("\r", "").Replace("\n", "");
         }
     }
 }

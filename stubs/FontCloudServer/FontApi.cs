@@ -199,14 +199,14 @@ namespace FontCloudServer
             var data = args[1].ToObject<byte[]>();
             if (AccountApi.ByGuid(upload.UserGuid) == null || data == null || data.Length == 0) return Refuse<FontUploadItem>("000001");
             upload.Id = Store.NextId();
-            var file = Path.Combine(Path.GetTempPath(), "FontCloudServer-" + upload.Id + Path.GetExtension(upload.ProductFileName));
+            var file = Path.Combine(Store.FileFolder, upload.Id + Path.GetExtension(upload.ProductFileName));
             File.WriteAllBytes(file, data);
             Store.FontFiles[upload.Id] = file;
             Store.Of(Store.PrivateFonts, upload.UserGuid).Add(new FontItem
             {
                 Id = upload.Id, ProductName = upload.ProductName, ProductFileName = upload.ProductFileName, Format = upload.Format,
                 Version = upload.Version, IsPrivate = true, UserGuid = upload.UserGuid, ProductFileSize = data.Length,
-                ProductFileUrl = Keep("private/" + upload.UserGuid + "/" + upload.ProductFileName, data)
+                ProductFileUrl = Keep("private/" + upload.UserGuid + "/" + upload.Id + "/" + upload.ProductFileName, data)
             });
             return upload;
         }

@@ -74,6 +74,8 @@ namespace FontCloudServer
         public static readonly HashSet<string> EffectFavorites = new HashSet<string>();
         /// <summary>local font file of each font id</summary>
         public static readonly Dictionary<int, string> FontFiles = new Dictionary<int, string>();
+        /// <summary>this instance's own folder for the uploaded font files</summary>
+        public static readonly string FileFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "FontCloudServer-" + System.Guid.NewGuid().ToString("N"))).FullName;
 
         // records
         public static readonly List<FontApplyItem> Applies = new List<FontApplyItem>();

@@ -26,6 +26,11 @@ namespace HYFontCodecCS
                 return HYRESULT.HYRESULT_FAIL;
             }
             var data = File.ReadAllBytes(fontFileName);
+            // shorter than a font's 12-byte offset table
+            if (data.Length < 12)
+            {
+                return HYRESULT.HYRESULT_FAIL;
+            }
             fixed (byte* bytes = data)
             {
                 if (StbTrueType.stbtt_GetNumberOfFonts(bytes) < 1)

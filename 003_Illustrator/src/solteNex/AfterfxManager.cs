@@ -47,7 +47,7 @@ namespace solteNex {
             //执行临时文件中的script
             try {
                 //折中方案
-                Process.Start(fApPath, "-r " + ihawkjsxFileName);
+                Process.Start(fApPath, "-r \"" + ihawkjsxFileName + "\"");
                 Thread.Sleep(500);
 
                 //删除临时脚本文件

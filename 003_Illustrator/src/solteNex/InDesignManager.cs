@@ -71,7 +71,7 @@ namespace solteNex {
 
             //执行临时文件中的script
             try {
-                Process.Start(new ProcessStartInfo {FileName = "wscript.exe", Arguments = ihawkvbsFileName}); //折中方案
+                Process.Start(new ProcessStartInfo {FileName = "wscript.exe", Arguments = "\"" + ihawkvbsFileName + "\""}); //折中方案
                 Thread.Sleep(500);
 
                 //删除临时脚本文件
