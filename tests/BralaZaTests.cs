@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using bralaZa;
 using Corel.Interop.VGCore;
 using norriNiaCorelDrawCommonLibrary;
@@ -29,6 +30,7 @@ namespace Tests
             {
                 try
                 {
+                    for (var i = 0; i < 50 && !CorelDrawManager.IsRunning(); i++) Thread.Sleep(100);
                     Assert.True(CorelDrawManager.IsRunning());
                     var text = new Text();
                     text.Story.Text = "Hello";

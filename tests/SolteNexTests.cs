@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using solteNex;
@@ -113,6 +114,25 @@ namespace Tests
                 }
                 Assert.Equal("DejaVuSerif", (string)layers[0]["text"]["font"]);
                 Assert.Equal("DejaVuSans", (string)layers[1]["text"]["font"]);
+            }
+        }
+
+        [Fact]
+        public void XdScriptSetsFirstSelectedItemFont()
+        {
+            Assert.Equal(AdobeErrorType.NoRunning, XdManager.SetSelectionFontByPostNameByscript("DejaVuSerif", out _));
+            using (var app = new RunningApp("XD", JObject.Parse(@"{ items: [ { text: 'Logo', fontFamily: 'DejaVuSans', selected: false },
+                { text: 'Title', fontFamily: 'DejaVuSans', selected: true }, { text: 'Subtitle', fontFamily: 'DejaVuSans', selected: true } ] }")))
+            {
+                foreach (var fontName in new[] { "DejaVuSerif", "DejaVuSans-Bold" })
+                {
+                    Assert.Equal(AdobeErrorType.None, XdManager.SetSelectionFontByPostNameByscript(fontName, out _));
+                    var items = app.Document["items"];
+                    Assert.Equal(fontName, (string)items[1]["fontFamily"]);
+                    Assert.Equal("DejaVuSans", (string)items[0]["fontFamily"]);
+                    Assert.Equal("DejaVuSans", (string)items[2]["fontFamily"]);
+                    Assert.Equal(new[] { false, true, false }, items.Select(item => (bool)item["selected"]));
+                }
             }
         }
 

@@ -1,11 +1,11 @@
 /*
  * Stand-in for the Adobe applications that solteNex drives through a generated script (Illustrator,
- * Photoshop, AfterFX); the applications themselves are host programs that are not rebuilt here
+ * Photoshop, AfterFX, XD); the applications themselves are host programs that are not rebuilt here
  * (see README). Run it as a copy of node named like the application, with
  * NODE_OPTIONS="--require <this file>": started with a script file (`Illustrator x.jsx`,
  * `AfterFX -r x.jsx`) it runs the script against the document kept in <application>.json beside
- * the executable, saves the document and exits; started without one it stays running, as the
- * open application that the managers look up by process name.
+ * the executable, saves the document once the script's promises are done and exits; started
+ * without one it stays running, as the open application that the managers look up by process name.
  */
 'use strict';
 const fs = require('fs');
@@ -13,14 +13,14 @@ const path = require('path');
 const vm = require('vm');
 
 const appName = path.basename(process.execPath);
-if (['Illustrator', 'Photoshop', 'AfterFX'].includes(appName)) {
+if (['Illustrator', 'Photoshop', 'AfterFX', 'XD'].includes(appName)) {
     const script = process.argv.slice(1).concat(process.execArgv).find(arg => /\.jsx$/i.test(arg));
     if (!script) {
         setInterval(() => {}, 1 << 30);
     } else {
         const documentFile = path.join(path.dirname(process.execPath), appName + '.json');
         const state = JSON.parse(fs.readFileSync(documentFile, 'utf8'));
-        vm.runInNewContext(fs.readFileSync(script, 'utf8'), globalsFor(appName, state), { filename: script });
+        vm.runInNewContext(fs.readFileSync(script, 'utf8'), globalsFor(appName, state, script), { filename: script, microtaskMode: 'afterEvaluate' });
         fs.writeFileSync(documentFile, JSON.stringify(state, null, 2));
         process.exit(0);
     }
@@ -39,7 +39,16 @@ function File(name) {
     };
 }
 
-function globalsFor(name, state) {
+function globalsFor(name, state, script) {
+    if (name === 'XD') {
+        const selection = {
+            get items() { return state.items.filter(item => item.selected); },
+            set items(items) { state.items.forEach(item => { item.selected = items.includes(item); }); }
+        };
+        const dataFolder = { getEntry: entryName => ({ read: () => fs.readFileSync(path.join(path.dirname(script), entryName), 'utf8') }) };
+        const modules = { scenegraph: { selection }, uxp: { storage: { localFileSystem: { getDataFolder: () => dataFolder } } } };
+        return { require: moduleName => modules[moduleName] };
+    }
     if (name === 'Illustrator') {
         return {
             File,

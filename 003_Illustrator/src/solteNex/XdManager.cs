@@ -40,8 +40,10 @@ namespace solteNex {
             sb.Append("original.fontFamily = fontNameText;");  
             sb.Append("var allCopies = [original];");          
             sb.Append("selection.items = allCopies;}");        
+            sb.Append("pluginSetHelloFont(require(\"scenegraph\").selection);");
             
             //写入临时文件中
+            TxtFileReaderWriter.SaveStringToFile(ApplicationManager.ApplicationDataPath + "HYFontName.txt", fontPostName, new UTF8Encoding(false), false);
             TxtFileReaderWriter.SaveStringToFile(ihawkjsxFileName, sb.ToString(), Encoding.UTF8, false);
 
             //执行临时文件中的script
