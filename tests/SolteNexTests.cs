@@ -27,15 +27,22 @@ namespace Tests
         private sealed class RunningApp : IDisposable
         {
             private readonly Process _idle;
+            private readonly string _path = Environment.GetEnvironmentVariable("PATH");
             public readonly string DocumentFile;
 
-            public RunningApp(string name, JObject document)
+            /// <param name="helper">another copy of node in the same folder, put on PATH</param>
+            public RunningApp(string name, JObject document, string helper = null)
             {
                 Environment.SetEnvironmentVariable("NODE_OPTIONS", "--require " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "host.js"));
                 var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
                 var exe = Path.Combine(dir, name);
                 File.Copy(Process.Start(new ProcessStartInfo("sh", "-c \"command -v node\"") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadLine(), exe);
                 Process.Start("chmod", "+x " + exe).WaitForExit();
+                if (helper != null)
+                {
+                    File.Copy(exe, Path.Combine(dir, helper));
+                    Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + _path);
+                }
                 DocumentFile = Path.Combine(dir, name + ".json");
                 File.WriteAllText(DocumentFile, document.ToString());
                 _idle = Process.Start(new ProcessStartInfo(exe) { UseShellExecute = false });
@@ -48,6 +55,7 @@ namespace Tests
             {
                 _idle.Kill();
                 _idle.WaitForExit();
+                Environment.SetEnvironmentVariable("PATH", _path);
             }
         }
 
@@ -132,6 +140,27 @@ namespace Tests
                     Assert.Equal("DejaVuSans", (string)items[0]["fontFamily"]);
                     Assert.Equal("DejaVuSans", (string)items[2]["fontFamily"]);
                     Assert.Equal(new[] { false, true, false }, items.Select(item => (bool)item["selected"]));
+                }
+            }
+        }
+
+        [Fact]
+        public void InDesignScriptThroughWscriptSetsFirstSelectedTextFont()
+        {
+            using (var app = new RunningApp("InDesign", JObject.Parse(@"{ documents: [ { name: 'Poster.indd' } ], selection: [
+                { contents: 'Title', appliedFont: 'DejaVuSans' }, { contents: 'Subtitle', appliedFont: 'DejaVuSans' } ] }"), "wscript.exe"))
+            {
+                foreach (var fontName in new[] { "DejaVuSerif-Bold", "Cantarell-Regular" })
+                {
+                    Assert.Equal(AdobeErrorType.None, InDesignManager.SetSelectionFontByPostNameByscript(fontName, out _));
+                    var selection = app.Document["selection"];
+                    for (var i = 0; i < 50 && (string)selection[0]["appliedFont"] != fontName; i++)
+                    {
+                        Thread.Sleep(100);
+                        selection = app.Document["selection"];
+                    }
+                    Assert.Equal(fontName, (string)selection[0]["appliedFont"]);
+                    Assert.Equal("DejaVuSans", (string)selection[1]["appliedFont"]);
                 }
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -253,6 +254,42 @@ namespace Tests
             Assert.Equal(3, SessionReaderWriter.ReadSession(state, "k"));
             SessionReaderWriter.DeleteSession(state, "k");
             Assert.Null(SessionReaderWriter.ReadSession(state, "k"));
+        }
+    }
+
+    [CollectionDefinition("public ip", DisableParallelization = true)]
+    public class PublicIpCollection
+    {
+    }
+
+    /// <summary>
+    /// Reads the public-IP pages from stubs/PublicIpPages, set as the proxy of every WebRequest.
+    /// </summary>
+    [Collection("public ip")]
+    public class PublicIpTests
+    {
+        [Fact]
+        public void GetLocalPublicIpReadsTheAddressThroughTheProxy()
+        {
+            var port = LoopbackServer.FreePort();
+            var server = Process.Start(new ProcessStartInfo("node", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server.js") + "\" " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            var proxy = WebRequest.DefaultWebProxy;
+            try
+            {
+                server.StandardOutput.ReadLine();
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+                Assert.Equal("127.0.0.1", NetBase.GetLocalPublicIp());
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                server.Kill();
+                server.WaitForExit();
+            }
         }
     }
 
