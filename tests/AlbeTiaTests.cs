@@ -38,17 +38,24 @@ namespace Tests
         [Fact]
         public void SignInFromRedirectQuery()
         {
-            var user = UserInfoManager.GetUserInfoItem(FollowAuthorize());
+            // two sign-ins under way in one process: each has its own state, which signs in once
+            var first = FollowAuthorize();
+            var second = FollowAuthorize();
+            Assert.NotEqual(Parameter(first, "state"), Parameter(second, "state"));
+            var user = UserInfoManager.GetUserInfoItem(second);
             Assert.Equal(0, user.ErrCode);
             Assert.Equal("Ink Fox", user.Nickname);
             Assert.Equal("oa-1001", user.OpenId);
+            Assert.Equal("oa-1001", UserInfoManager.GetUserInfoItem(first).OpenId);
+            var third = FollowAuthorize();
+            Assert.Null(UserInfoManager.GetUserInfoItem(third.Replace(Parameter(third, "state"), Parameter(first, "state"))));
         }
 
         [Fact]
         public void WrongStateAndErrorRedirectGiveNothing()
         {
             var query = FollowAuthorize();
-            Assert.Null(UserInfoManager.GetUserInfoItem(query.Replace(State, Guid.NewGuid().ToString())));
+            Assert.Null(UserInfoManager.GetUserInfoItem(query.Replace(Parameter(query, "state"), Guid.NewGuid().ToString())));
             Assert.Null(UserInfoManager.GetUserInfoItem("?state=" + State + "&msg=MSG&code=1102"));
             // the code of the first redirect is still unused
             Assert.Equal("oa-1001", UserInfoManager.GetUserInfoItem(query).OpenId);

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using DrateRex;
 using IxleTia;
@@ -216,6 +217,42 @@ namespace Tests
             var record = Wait<UserMessageRecordItem>(h => ClientMessageManager.AddUserMessageRecordItemAsync(new UserMessageRecordItem { UserId = user.Id, MessageId = message.Id }, h.Invoke));
             Assert.True(record.Id > 0);
             Assert.Null(Wait<MessageItem>(h => ClientMessageManager.MessageItemAsync(user, h.Invoke)).Title);
+        }
+    }
+
+    [CollectionDefinition("network down", DisableParallelization = true)]
+    public class NetworkDownCollection
+    {
+    }
+
+    /// <summary>
+    /// The Async calls with the network down: every request goes to a proxy on a closed port.
+    /// </summary>
+    [Collection("network down")]
+    public class DrateRexNetworkDownTests
+    {
+        private sealed class ClosedProxy : IWebProxy
+        {
+            public ICredentials Credentials { get; set; }
+            public Uri GetProxy(Uri destination) => new Uri("http://127.0.0.1:1");
+            public bool IsBypassed(Uri host) => false;
+        }
+
+        [Fact]
+        public void AsyncCallsHandTheFailureToTheirHandlers()
+        {
+            var proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new ClosedProxy();
+            try
+            {
+                Assert.True(Wait<UserFontActivateMapItem>(h => FontActivateManager.GetUserFontActivateMapItemAsync(new UserFontActivateMapItem { UserGuid = "u" }, h.Invoke)).Exception);
+                Assert.True(Wait<FontUploadItem>(h => new FontManager().UploadPrivateFontAsync(new FontUploadItem { UserGuid = "u", FileBuffer = new byte[] { 1 } }, h.Invoke)).Exception);
+                Assert.True(Wait<UserItem>(h => UserProfileManager.GetUserBindStateAsync(new UserItem { Guid = "u" }, h.Invoke)).Exception);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
         }
     }
 

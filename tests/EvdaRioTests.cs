@@ -50,6 +50,8 @@ namespace Tests
             Assert.Equal(new List<string> { dir + "Twin.otf exist ttf." }, builder.Build(dir + "Twin.otf", dir, "x", false));
             File.WriteAllText(dir + "Broken.otf", "not a font");
             Assert.StartsWith(dir + "Broken.otf fail: ", builder.Build(dir + "Broken.otf", dir, "x", false).First());
+            File.WriteAllText(dir + "Broken.ttf", "not a font");
+            Assert.StartsWith(dir + "Broken.ttf fail: ", builder.Build(dir + "Broken.ttf", dir, "x", false).First());
         }
 
         [Theory]

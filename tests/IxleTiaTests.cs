@@ -44,6 +44,8 @@ namespace Tests
             Assert.Null(fonts.GetFontItemById(9));
             var tags = new FontTagList { new FontTagItem { Id = 1 }, new FontTagItem { Id = 2 } };
             Assert.Equal(3, fonts.GetFontListByFontTagList(tags)[0].Id);
+            fonts.Add(new FontItem { Id = 5 });
+            Assert.Equal(2, fonts.GetFontListByName("sans", true).Count);
         }
 
         [Fact]
@@ -82,6 +84,12 @@ namespace Tests
             Assert.Equal(new List<int> { 2, 3 }, tags.GetFontIdListByFontTag("Bold"));
             Assert.Equal(2, tags.GetFontTagItemByName("Bo", true).Id);
             Assert.Null(tags.GetFontTagItemByName("Bo", false));
+            // a group without children before the tag looked up
+            tags.Insert(0, new FontTagItem { IsGroup = true });
+            Assert.Null(tags[0].CheckedFontTagFontIdList);
+            Assert.Equal(new[] { 2, 3 }, tags.GetCheckedFontTagFontIdList(new List<int> { 1, 2, 3, 4 }));
+            Assert.Equal(new List<int> { 2, 3 }, tags.GetFontIdListByFontTag("Bold"));
+            Assert.Equal(1, tags.GetFontTagItemByName("Serif", false).Id);
         }
 
         [Fact]

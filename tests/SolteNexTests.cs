@@ -59,6 +59,16 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The copies started from now on take a second before they read their script, as a busy application does.
+        /// </summary>
+        private static void StartSlowly()
+        {
+            var slow = Path.Combine(Path.GetTempPath(), "slow-start.js");
+            File.WriteAllText(slow, "Atomics.wait(new Int32Array(new SharedArrayBuffer(4)), 0, 0, 1000);");
+            Environment.SetEnvironmentVariable("NODE_OPTIONS", "--require " + slow + " " + Environment.GetEnvironmentVariable("NODE_OPTIONS"));
+        }
+
         private static JObject PhotoshopDocument() => JObject.Parse(@"{ documents: [ { activeLayer: 1, layers: [
             { typename: 'ArtLayer', kind: 'NORMAL' },
             { typename: 'ArtLayer', kind: 'TEXT', textItem: { contents: 'Poster title', font: 'DejaVuSerif' } },
@@ -105,6 +115,10 @@ namespace Tests
                 var fonts = Wait<List<string>>(h => PhotoshopManager.GetUsedFontsByscript(null, h.Invoke));
                 Assert.Equal(new[] { "DejaVuSerif", "Cantarell-Regular" }, fonts);
             }
+            // no document open: the script writes no list, and the wait ends in an error
+            using (new RunningApp("Photoshop", JObject.Parse("{ documents: [] }")))
+                Assert.Equal(AdobeErrorType.LayerError, Wait<AdobeErrorType>(h => PhotoshopManager.GetUsedFontsByscript(h.Invoke, null)));
+            Assert.Empty(PhotoshopManager.GetPhotoshopExeFileNameList());
         }
 
         [Fact]
@@ -122,6 +136,9 @@ namespace Tests
                 }
                 Assert.Equal("DejaVuSerif", (string)layers[0]["text"]["font"]);
                 Assert.Equal("DejaVuSans", (string)layers[1]["text"]["font"]);
+                StartSlowly();
+                Assert.Equal(AdobeErrorType.None, AfterfxManager.SetSelectionFontByPostNameByscript("DejaVuSans-Bold", out _));
+                Assert.Equal("DejaVuSans-Bold", (string)app.Document["project"]["activeItem"]["layers"][0]["text"]["font"]);
             }
         }
 
@@ -162,6 +179,9 @@ namespace Tests
                     Assert.Equal(fontName, (string)selection[0]["appliedFont"]);
                     Assert.Equal("DejaVuSans", (string)selection[1]["appliedFont"]);
                 }
+                StartSlowly();
+                Assert.Equal(AdobeErrorType.None, InDesignManager.SetSelectionFontByPostNameByscript("DejaVuSans-Bold", out _));
+                Assert.Equal("DejaVuSans-Bold", (string)app.Document["selection"][0]["appliedFont"]);
             }
         }
 

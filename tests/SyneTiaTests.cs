@@ -22,6 +22,12 @@ namespace Tests
         public int Size { get; set; }
     }
 
+    public class NullableHolder : BaseDataEntity
+    {
+        public int? Size { get; set; }
+        public DateTime? Day { get; set; }
+    }
+
     public class SyneTiaTests
     {
         [Fact]
@@ -80,6 +86,18 @@ namespace Tests
                 Assert.True(entity.IsDisabled);
                 Assert.Null(entity.Token);
             }
+            var nullables = new DataTable();
+            nullables.Columns.Add("Size", typeof(int));
+            nullables.Columns.Add("Day", typeof(DateTime));
+            nullables.Rows.Add(12, new DateTime(2026, 1, 2));
+            using (var reader = nullables.CreateDataReader())
+            {
+                reader.Read();
+                var holder = new NullableHolder();
+                holder.WriteValue(reader);
+                Assert.Equal(12, holder.Size);
+                Assert.Equal(new DateTime(2026, 1, 2), holder.Day);
+            }
         }
 
         [Fact]
@@ -109,6 +127,7 @@ namespace Tests
             var back = MyXmlConverter.Deserialize<XmlHolder>(file, Encoding.UTF8);
             Assert.Equal("字体", back.Name);
             Assert.Equal(12, back.Size);
+            Assert.Contains("<Name>字体</Name>", MyXmlConverter.Serialize(item, Encoding.Unicode));
             File.WriteAllText(file, "<!DOCTYPE x [<!ENTITY e \"v\">]><XmlHolder><Name>&e;</Name></XmlHolder>");
             Assert.ThrowsAny<Exception>(() => MyXmlConverter.Deserialize<XmlHolder>(file, Encoding.UTF8));
         }
@@ -180,6 +199,21 @@ namespace Tests
             Assert.Equal(1, cross.X, 3);
             Assert.Equal(1, cross.Y, 3);
             Assert.True(Calculator.IsPointInSegment(new PointF(0, 0), new PointF(2, 2), new PointF(1, 1)));
+            // a linear "quadratic", two horizontal lines, a slanted line through a circle
+            Assert.True(Calculator.QuadraticEquation(0, 2, -4, out x1, out x2));
+            Assert.Equal(2, x1, 5);
+            Assert.True(Calculator.GetIntersectionLineLine(new PointF(0, 0), new PointF(2, 0), new PointF(0, 1), new PointF(2, 1), true, false).IsEmpty);
+            var onCircle = Calculator.GetIntersectionLineCircle(new PointF(0, 0), new PointF(1, 1), new PointF(0, 0), (float)Math.Sqrt(2));
+            Assert.Equal(new[] { -1.0, 1.0 }, onCircle.Select(p => Math.Round(p.X, 3)).OrderBy(x => x));
+            Assert.All(onCircle, p => Assert.Equal(p.X, p.Y, 3));
+            // two parabolas that cross at (10 - 2 * sqrt(5), 4) / 2 and its mirror
+            var crossing = Calculator.GetIntersectionBezier2Bezier2(new PointF(0, 0), new PointF(5, 10), new PointF(10, 0), new PointF(0, 8), new PointF(5, -2), new PointF(10, 8));
+            Assert.Equal(2.764, crossing.X, 1);
+            Assert.Equal(4, crossing.Y, 1);
+            // the point 5 along the slanted vector, taken to the end point's height
+            var leaned = Calculator.GetLeanedPointOnVector(new PointF(0, 0), new PointF(10, 10), 5);
+            Assert.Equal(5 / Math.Sqrt(2), leaned.X, 3);
+            Assert.Equal(10, leaned.Y, 3);
         }
 
         [Fact]
@@ -291,18 +325,45 @@ namespace Tests
                 server.WaitForExit();
             }
         }
+
+        [Fact]
+        public void GetLocalPublicIpTakesNoAddressFromAPageWithoutTheMarker()
+        {
+            var port = LoopbackServer.FreePort();
+            var fallback = "您的本地上网IP是：<h2>10.0.0.7,</h2>";
+            var proxy = WebRequest.DefaultWebProxy;
+            using (new LoopbackServer(port, ctx =>
+                   {
+                       var body = Encoding.UTF8.GetBytes(ctx.Request.Url.Host == "www.net.cn" ? fallback : "<p>busy [try later]</p>");
+                       ctx.Response.OutputStream.Write(body, 0, body.Length);
+                   }, "*"))
+            {
+                try
+                {
+                    WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+                    Assert.Equal("10.0.0.7", NetBase.GetLocalPublicIp());
+                    fallback = "<p>The service is busy, try later</p>";
+                    Assert.Equal("", NetBase.GetLocalPublicIp());
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = proxy;
+                }
+            }
+        }
     }
 
     /// <summary>
-    /// A loopback HttpListener that answers each request with the given handler.
+    /// A loopback HttpListener that answers each request with the given handler; with host "*" it
+    /// also answers requests for other hosts, as a proxy.
     /// </summary>
     public sealed class LoopbackServer : IDisposable
     {
         private readonly HttpListener _listener = new HttpListener();
 
-        public LoopbackServer(int port, Action<HttpListenerContext> handler)
+        public LoopbackServer(int port, Action<HttpListenerContext> handler, string host = "127.0.0.1")
         {
-            _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            _listener.Prefixes.Add("http://" + host + ":" + port + "/");
             _listener.Start();
             // No thread waits in GetContext: under Mono, Close does not wake it.
             AsyncCallback next = null;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 
 namespace albeTia
@@ -8,7 +9,10 @@ namespace albeTia
 	/// </summary>
 	public class AuthorizationCodeManager
 	{
-		static string _state;
+		/// <summary>
+		/// 已发出且尚未回调的state, 每次登录一个, 回调时用掉
+		/// </summary>
+		static readonly ConcurrentDictionary<string, bool> _states = new ConcurrentDictionary<string, bool>();
 
 		/// <summary>
 		/// 获得authorizationcodeurl
@@ -18,11 +22,9 @@ namespace albeTia
 		{
 			get
 			{
-				if (string.IsNullOrWhiteSpace(_state))
-				{
-					_state = Guid.NewGuid().ToString();
-				}
-				return string.Format(Config.GetAuthorizationCodeUrl, Config.AppKey, Common.UrlEncode(Config.RedirectUrl), _state);
+				var state = Guid.NewGuid().ToString();
+				_states[state] = true;
+				return string.Format(Config.GetAuthorizationCodeUrl, Config.AppKey, Common.UrlEncode(Config.RedirectUrl), state);
 			}
 		}
 
@@ -44,7 +46,7 @@ namespace albeTia
 				query = query.Replace("?", "");
 				//把query变成Dictionary<string, string>
 				var dict = query.Split('&').Select(s => s.Split('=')).ToDictionary(ss => ss[0], ss => ss[1]);
-				if (dict.ContainsKey("state") && dict["state"] == _state && dict.ContainsKey("code"))
+				if (dict.ContainsKey("code") && dict.ContainsKey("state") && _states.TryRemove(dict["state"], out _))
 				{
 					return new AuthorizationCodeItem
 					{

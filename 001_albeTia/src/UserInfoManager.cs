@@ -21,6 +21,10 @@ namespace albeTia
 			if (ai != null && string.IsNullOrWhiteSpace(ai.Msg) && !string.IsNullOrWhiteSpace(ai.Code))
 			{
 				var ti = AccessTokenManager.GetAccessTokenItem(Config.AppKey, Config.RedirectUrl, ai.Code, Config.AppSecret);
+				if (ti.ErrCode != 0)
+				{
+					return new UserInfoItem { ErrCode = ti.ErrCode, ErrMsg = ti.ErrMsg };
+				}
 				return GetUserInfoItem(Config.AppKey, ti.AccessToken, Config.AppSecret, ti.OpenId);
 			}
 			return null;
@@ -38,6 +42,10 @@ namespace albeTia
 				return null;
 			}
 			var ti = AccessTokenManager.GetAccessTokenItem(Config.AppKey, Config.RedirectUrl, code, Config.AppSecret);
+			if (ti.ErrCode != 0)
+			{
+				return new UserInfoItem { ErrCode = ti.ErrCode, ErrMsg = ti.ErrMsg };
+			}
 			return GetUserInfoItem(Config.AppKey, ti.AccessToken, Config.AppSecret, ti.OpenId);
 		}
 

@@ -29,7 +29,15 @@ namespace DrateRex
         /// <returns>用户字体激活信息</returns>
         internal static UserFontActivateMapItem GetUserFontActivateMapItem(UserFontActivateMapItem userFontActivateMapItem)
         {
-            return CallWebApi<UserFontActivateMapItem>(userFontActivateMapItem, Config.FontActivateManagerApiUrl, "GetUserFontActivateMapItem", Config.AppKey);
+            try
+            {
+                return CallWebApi<UserFontActivateMapItem>(userFontActivateMapItem, Config.FontActivateManagerApiUrl, "GetUserFontActivateMapItem", Config.AppKey);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+                return new UserFontActivateMapItem(true, ex.Message);
+            }
         }
 
         /// <summary>

@@ -33,10 +33,11 @@ namespace DrateRex
 
             uploadPrivateFontWorker.RunWorkerCompleted += delegate(object sender, RunWorkerCompletedEventArgs e)
             {
-                if (uploadPrivateFontHandler == null || e.Result == null || e.Result.GetType() != typeof(FontUploadItem))
+                var result = e.Error != null ? new FontUploadItem(true, e.Error.Message) : e.Result;
+                if (uploadPrivateFontHandler == null || result == null || result.GetType() != typeof(FontUploadItem))
                     return;
 
-                uploadPrivateFontHandler(e.Result as FontUploadItem);
+                uploadPrivateFontHandler(result as FontUploadItem);
             };
             uploadPrivateFontWorker.RunWorkerAsync();
         }

@@ -34,7 +34,7 @@ namespace DrateRex
             {
                 // Unlike the other operations here, no error UserItem is built; the exception
                 // reaches the caller, and inside GetUserBindStateAsync it reaches the
-                // BackgroundWorker instead of becoming a result.
+                // BackgroundWorker, whose completion hands it on as an error UserItem.
                 throw ex;
             }
         }
@@ -53,10 +53,11 @@ namespace DrateRex
             });
             bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler((sender, e) =>
             {
-                if (handler == null || e.Result == null || e.Result.GetType() != typeof(UserItem))
+                var result = e.Error != null ? new UserItem(true, e.Error.Message) : e.Result;
+                if (handler == null || result == null || result.GetType() != typeof(UserItem))
                     return;
 
-                handler(e.Result as UserItem);
+                handler(result as UserItem);
             });
             bw.RunWorkerAsync();
         }

@@ -349,53 +349,85 @@ namespace EvdaRio
                         //字体名称 黑底 白底
                         var fileName = string.Format("{0}{1}_F_W_{2}.png", desDir,
                                                      Path.GetFileNameWithoutExtension(fontFileName), fs);
-                        _fontImgBuilder.BuildFontImage(fontFileName, fileName, "",
+                        var r = _fontImgBuilder.BuildFontImage(fontFileName, fileName, "",
                                                                      System.Drawing.Color.Black, System.Drawing.Color.White, true,
                                                                      fs, 96);
+                        if (!string.IsNullOrWhiteSpace(r))
+                        {
+                            errMessageList.Add(fontFileName + " fail: " + r);
+                        }
 
                         fileName = string.Format("{0}{1}_F_B_{2}.png", desDir,
                                                  Path.GetFileNameWithoutExtension(fontFileName), fs);
-                        _fontImgBuilder.BuildFontImage(fontFileName, fileName, "", System.Drawing.Color.White,
+                        r = _fontImgBuilder.BuildFontImage(fontFileName, fileName, "", System.Drawing.Color.White,
                                                                  System.Drawing.Color.Black, true, fs, 96);
+                        if (!string.IsNullOrWhiteSpace(r))
+                        {
+                            errMessageList.Add(fontFileName + " fail: " + r);
+                        }
 
                         //字符数字 黑底 白底
                         fileName = string.Format("{0}{1}_N_W_{2}.png", desDir,
                                                  Path.GetFileNameWithoutExtension(fontFileName), fs);
-                        _fontImgBuilder.BuildFontImage(fontFileName, fileName, "1234567890",
+                        r = _fontImgBuilder.BuildFontImage(fontFileName, fileName, "1234567890",
                                                                  System.Drawing.Color.Black, System.Drawing.Color.White, true,
                                                                  fs, 96);
+                        if (!string.IsNullOrWhiteSpace(r))
+                        {
+                            errMessageList.Add(fontFileName + " fail: " + r);
+                        }
 
                         fileName = string.Format("{0}{1}_N_B_{2}.png", desDir,
                                                  Path.GetFileNameWithoutExtension(fontFileName), fs);
-                        _fontImgBuilder.BuildFontImage(fontFileName, fileName, "1234567890",
+                        r = _fontImgBuilder.BuildFontImage(fontFileName, fileName, "1234567890",
                                                                  System.Drawing.Color.White, System.Drawing.Color.Black, true,
                                                                  fs, 96);
+                        if (!string.IsNullOrWhiteSpace(r))
+                        {
+                            errMessageList.Add(fontFileName + " fail: " + r);
+                        }
 
                         //英文字符 黑底 白底
                         fileName = string.Format("{0}{1}_E_W_{2}.png", desDir,
                                                  Path.GetFileNameWithoutExtension(fontFileName), fs);
-                        _fontImgBuilder.BuildFontImage(fontFileName, fileName, EnText,
+                        r = _fontImgBuilder.BuildFontImage(fontFileName, fileName, EnText,
                                                                  System.Drawing.Color.Black, System.Drawing.Color.White, true,
                                                                  fs, 96);
+                        if (!string.IsNullOrWhiteSpace(r))
+                        {
+                            errMessageList.Add(fontFileName + " fail: " + r);
+                        }
 
                         fileName = string.Format("{0}{1}_E_B_{2}.png", desDir,
                                                  Path.GetFileNameWithoutExtension(fontFileName), fs);
-                        _fontImgBuilder.BuildFontImage(fontFileName, fileName, EnText,
+                        r = _fontImgBuilder.BuildFontImage(fontFileName, fileName, EnText,
                                                                  System.Drawing.Color.White, System.Drawing.Color.Black, true,
                                                                  fs, 96);
+                        if (!string.IsNullOrWhiteSpace(r))
+                        {
+                            errMessageList.Add(fontFileName + " fail: " + r);
+                        }
 
                         //指定字符 黑底 白底
                         isLatinFont = (new FileInfo(fontFileName).Length <= 102400) | isLatinFont;
                         fileName = string.Format("{0}{1}_S_W_{2}.png", desDir,
                                                  Path.GetFileNameWithoutExtension(fontFileName), fs);
-                        _fontImgBuilder.BuildFontImage(fontFileName, fileName, isLatinFont ? EnText : previewText.Trim(),
+                        r = _fontImgBuilder.BuildFontImage(fontFileName, fileName, isLatinFont ? EnText : previewText.Trim(),
                                                                  System.Drawing.Color.Black, System.Drawing.Color.White, true,
                                                                  fs, 96);
+                        if (!string.IsNullOrWhiteSpace(r))
+                        {
+                            errMessageList.Add(fontFileName + " fail: " + r);
+                        }
 
                         fileName = string.Format("{0}{1}_S_B_{2}.png", desDir,
                                                  Path.GetFileNameWithoutExtension(fontFileName), fs);
-                        _fontImgBuilder.BuildFontImage(fontFileName, fileName, isLatinFont ? EnText : previewText.Trim(), System.Drawing.Color.White,
+                        r = _fontImgBuilder.BuildFontImage(fontFileName, fileName, isLatinFont ? EnText : previewText.Trim(), System.Drawing.Color.White,
                                                                  System.Drawing.Color.Black, true, fs, 96);
+                        if (!string.IsNullOrWhiteSpace(r))
+                        {
+                            errMessageList.Add(fontFileName + " fail: " + r);
+                        }
                     }
                     #endregion
                     break;

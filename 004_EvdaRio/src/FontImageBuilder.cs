@@ -26,8 +26,10 @@ namespace EvdaRio
                 {
                     this.ExceptionMessage = string.Format("fail: load font, {0}", result);
                 }
-
-                this._charsInfo = fontInfo.GlyphChars;
+                else
+                {
+                    this._charsInfo = fontInfo.GlyphChars;
+                }
             }
             catch (Exception ex)
             {

@@ -13,11 +13,12 @@ namespace selvoRix
         /// </summary>
         public void Font2Svg(string fontFileName, string svgFileName)
         {
-            FontReader reader = new FontReader(fontFileName);
-            FontTable fonttable = reader.GetFontTable(new List<string>() { "cmap", "glyf", "head", "loca", "name", "OS/2", "post" });
+            FontTable fonttable;
+            using (FontReader reader = new FontReader(fontFileName))
+                fonttable = reader.GetFontTable(new List<string>() { "cmap", "glyf", "head", "loca", "name", "OS/2", "post" });
             CmapSubTableFormat4 format4 = fonttable.CmapTable.CmapSubTables.Find(subTable => subTable.Format4 != null).Format4;
 
-            using (StreamWriter sw = new StreamWriter(svgFileName, false, Encoding.Default))
+            using (StreamWriter sw = new StreamWriter(svgFileName, false, new UTF8Encoding(false)))
             {
                 sw.WriteLine(@"<?xml version=""1.0"" standalone=""no""?>");
                 sw.WriteLine(@"<!DOCTYPE svg PUBLIC ""-//W3C//DTD SVG 1.1//EN"" ""http://www.w3.org/Graphics/SVG/1.1/DTD/svg11.dtd"" >");

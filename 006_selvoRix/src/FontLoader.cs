@@ -31,6 +31,7 @@ namespace selvoRix
                 PrivateFontCollections.Add(pfc);
                 {
                     pfc.AddMemoryFont(pFontBuffer, fontFileRes.Length);
+                    Marshal.FreeHGlobal(pFontBuffer);
                     result = new Font(pfc.Families[0], emSize, FontStyle.Regular, unit);
                 }
                 return result;
@@ -52,6 +53,7 @@ namespace selvoRix
             PrivateFontCollections.Add(pfc);
             {
                 pfc.AddMemoryFont(p, resourceLength);
+                h.Free();
                 result = new Font(pfc.Families[0], emSize);
             }
             return result;

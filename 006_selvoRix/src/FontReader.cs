@@ -28,7 +28,15 @@ namespace selvoRix
                 return;
             }
 
-            this._tableDirectory = this.GetTableDirectory(_fs, this.GetOffsetTable(_fs));
+            try
+            {
+                this._tableDirectory = this.GetTableDirectory(_fs, this.GetOffsetTable(_fs));
+            }
+            catch
+            {
+                _fs.Dispose();
+                throw;
+            }
         }
 
         public void Dispose()

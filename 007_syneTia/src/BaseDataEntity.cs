@@ -332,7 +332,7 @@ namespace syneTia
                     {
                         propT.SetValue(this, Convert.ToSingle(dataReader.GetValue(i)), null);
                     }
-                    else if (propT.PropertyType.IsGenericType)
+                    else if (propT.PropertyType.IsGenericType && Nullable.GetUnderlyingType(propT.PropertyType) == null)
                     {
                         if (propT.PropertyType == typeof(List<string>))
                             propT.SetValue(this, dataReader.GetValue(i).ToString().Split(',').ToList());
@@ -350,7 +350,7 @@ namespace syneTia
                             propT.SetValue(this,
                                 string.IsNullOrWhiteSpace(str)
                                     ? new List<float>()
-                                    : str.Split(',').ToList().Select(float.Parse).ToList());
+                                    : str.Split(',').ToList().Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToList());
                         }
                         else
                             propT.SetValue(this, dataReader.GetValue(i).ToString().Split(',').ToList());

@@ -38,7 +38,7 @@ namespace syneTia
                 {
                     val = 7000;
                 }
-                using (var registry = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION", true))
+                using (var registry = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION"))
                 {
                     registry?.SetValue(processName + ".exe", val, RegistryValueKind.DWord);
                     registry?.Close();

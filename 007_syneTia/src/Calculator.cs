@@ -86,12 +86,12 @@ namespace syneTia
         {
             if (Math.Abs(curDis) < offsets.First() && tag > 0)
             {
-                return offsets.First();
+                return curDis < 0 ? -offsets.First() : offsets.First();
             }
 
             if (Math.Abs(curDis) > offsets.Last() && tag < 0)
             {
-                return offsets.Last();
+                return curDis < 0 ? -offsets.Last() : offsets.Last();
             }
 
             for (int i = 0; i < offsets.Length; i++)
@@ -219,6 +219,26 @@ namespace syneTia
                     pts = Math.Abs(x1 - x2) <= 0 ? new PointF[] { new PointF((float)x1, y1) } : new PointF[] { new PointF((float)x1, y1), new PointF((float)x2, y1) };
                 }
             }
+            else
+            {
+                //把y=k*x+m带入，求出xi
+                float k = (linePt2.Y - linePt1.Y) / (linePt2.X - linePt1.X);
+                float m = linePt1.Y - k * linePt1.X;
+                float xc = circlePtc.X;
+                float yc = circlePtc.Y;
+                float r = circleRadius;
+
+                float a = 1 + k * k;
+                float b = 2 * k * (m - yc) - 2 * xc;
+                float c = xc * xc + (m - yc) * (m - yc) - r * r;
+
+                double x1;
+                double x2;
+                if (QuadraticEquation(a, b, c, out x1, out x2))
+                {
+                    pts = Math.Abs(x1 - x2) <= 0 ? new PointF[] { new PointF((float)x1, (float)(k * x1 + m)) } : new PointF[] { new PointF((float)x1, (float)(k * x1 + m)), new PointF((float)x2, (float)(k * x2 + m)) };
+                }
+            }
             return pts;
         }
 
@@ -249,7 +269,7 @@ namespace syneTia
             float y = 0;
 
             //垂直 + 水平
-            if (Math.Abs(l1P1.X - l1P2.X) > 0 && Math.Abs(l2P1.Y - l2P2.Y) <= 0)
+            if (Math.Abs(l1P1.X - l1P2.X) > 0 && Math.Abs(l1P1.Y - l1P2.Y) > 0 && Math.Abs(l2P1.Y - l2P2.Y) <= 0)
             {
                 float k1 = (l1P2.Y - l1P1.Y) / (l1P2.X - l1P1.X);
                 float b1 = l1P1.Y - k1 * l1P1.X;
@@ -438,11 +458,16 @@ namespace syneTia
             var b1Ps = CalcBezierQPoints(b1P0, b1P1, b1P2, 10);
             var b2Ps = CalcBezierQPoints(b2P0, b2P1, b2P2, 10);
 
-            foreach (var b1Pt in b1Ps)
+            //两条曲线的折线逐段求交
+            for (int i = 0; i < b1Ps.Length - 1; i++)
             {
-                if (b2Ps.Any(b2Pt => GetDistance(b1Pt, b2Pt) <= 0.1))
+                for (int j = 0; j < b2Ps.Length - 1; j++)
                 {
-                    return b1Pt;
+                    var pt = GetIntersectionLineLine(b1Ps[i], b1Ps[i + 1], b2Ps[j], b2Ps[j + 1], true, true);
+                    if (!pt.IsEmpty)
+                    {
+                        return pt;
+                    }
                 }
             }
 
@@ -503,7 +528,7 @@ namespace syneTia
                 var ptsStart = points[i];
                 var ptsEnd = points[(i + 1) % points.Length];
 
-                for (int j = 0; j < ptsLines.Length; ++j)
+                for (int j = 0; j < ptsLines.Length - 1; ++j)
                 {
                     var ptStart = ptsLines[j];
                     var ptEnd = ptsLines[(j + 1) % ptsLines.Length];
@@ -536,6 +561,13 @@ namespace syneTia
             //原公式: a*z^2+b*z+c=0
             //解得z1=(-b+sqrt(b*b-4*a*c))/(2*a) 
             //    z2=(-b-sqrt(b*b-4*a*c))/(2*a)
+
+            if (Math.Abs(a) <= 0) //一次方程 b*x+c=0
+            {
+                if (Math.Abs(b) <= 0) return false;
+                x1 = x2 = -c / b;
+                return true;
+            }
 
             double t = b * b - 4 * a * c;  //求出公式中 b*b-4*a*c 的值      (b*b-4*a*c)
 
@@ -654,7 +686,7 @@ namespace syneTia
         public static PointF GetLeanedPointOnVector(PointF pt1, PointF pt2, float d, float dn = 0)
         {
 
-            PointF ptn = GetRotatedPointOnVector(pt1, pt2, d);
+            PointF ptn = GetPointOnVector(pt1, pt2, d);
 
             if (Math.Abs(dn - 0f) <= 0)
             {
@@ -1143,6 +1175,11 @@ namespace syneTia
             if (convexpolygon == null)
             {
                 throw new ArgumentNullException("convexpolygon");
+            }
+
+            if (pointSet.Length == 0)
+            {
+                return false;
             }
 
             int k = 0, top = 2;

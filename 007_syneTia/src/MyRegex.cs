@@ -10,9 +10,9 @@ namespace syneTia
     {
         public static bool IsTel(string s)
         {
-            // Needs exactly 11 characters that start with 1 and match the numeric pattern;
+            // Needs exactly 11 digits that start with 1;
             // 13812345678 passes and 23812345678 fails.
-            return Regex.IsMatch(s.Trim(), @"^-?\d+\.?\d*$") && s.Trim().Length == 11 && s.Trim().Substring(0, 1) == "1";
+            return Regex.IsMatch(s.Trim(), @"^\d+$") && s.Trim().Length == 11 && s.Trim().Substring(0, 1) == "1";
         }
 
         public static bool IsTelAd(string s)

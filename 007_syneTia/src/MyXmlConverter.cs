@@ -72,17 +72,18 @@ namespace syneTia
             using (var streamWriter = new MemoryStream())
             {
                 var serializer = new XmlSerializer(typeof(T));
+                var textWriter = new StreamWriter(streamWriter, encoding);
                 if (blankNamespaces)
                 {
-                    serializer.Serialize(streamWriter, sender, BlankXmlSerializerNamespaces);
+                    serializer.Serialize(textWriter, sender, BlankXmlSerializerNamespaces);
                 }
                 else
                 {
-                    serializer.Serialize(streamWriter, sender);
+                    serializer.Serialize(textWriter, sender);
                 }
-                streamWriter.Flush();
-                // The stream holds the bytes XmlSerializer wrote; turning them into text is left
-                // to DataTypeConverter.Stream2String with the caller's encoding.
+                textWriter.Flush();
+                // The stream holds the text XmlSerializer wrote in the caller's encoding; turning
+                // it back into a string is left to DataTypeConverter.Stream2String with the same one.
                 str = DataTypeConverter.Stream2String(streamWriter, encoding);
                 streamWriter.Close();
             }

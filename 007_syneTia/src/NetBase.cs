@@ -62,10 +62,11 @@ namespace syneTia
                             var allContent = reader.ReadToEnd();
                             // The offset 9 is the length of the marker text, so posStart lands on
                             // the first character after the opening bracket, and the address runs
-                            // to the next closing bracket.
+                            // to the next closing bracket; without the marker, posStart is 8 and
+                            // the page gives no address.
                             var posStart = allContent.IndexOf("您的IP地址是：[", StringComparison.Ordinal) + 9;
                             var posEnd = allContent.IndexOf("]", posStart, StringComparison.Ordinal);
-                            publicIp = allContent.Substring(posStart, posEnd - posStart);
+                            publicIp = posStart < 9 ? "" : allContent.Substring(posStart, posEnd - posStart);
                             reader.Close();
                         }
                         stream.Close();
@@ -94,10 +95,11 @@ namespace syneTia
                         {
                             var allContent = reader.ReadToEnd();
                             // The offset 14 is the length of the marker text, and the address runs
-                            // from there to the next comma.
+                            // from there to the next comma; without the marker, posStart is 13 and
+                            // the page gives no address.
                             var posStart = allContent.IndexOf("您的本地上网IP是：<h2>", StringComparison.Ordinal) + 14;
                             var posEnd = allContent.IndexOf(",", posStart, StringComparison.Ordinal);
-                            publicIp = allContent.Substring(posStart, posEnd - posStart);
+                            publicIp = posStart < 14 ? "" : allContent.Substring(posStart, posEnd - posStart);
                             reader.Close();
                         }
                         stream.Close();

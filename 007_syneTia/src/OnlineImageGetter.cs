@@ -12,6 +12,7 @@ namespace syneTia
     {
         public static Image GetImageByUrl(string url)
         {
+            HttpWebResponse wResp = null;
             try
             {
                 //从URL地址得到一个WEB请求
@@ -20,7 +21,7 @@ namespace syneTia
                 //获得请求的响应
                 wReq.Method = "GET";
                 // An error status throws here, and the catch turns it into null.
-                var wResp = (HttpWebResponse)wReq.GetResponse();
+                wResp = (HttpWebResponse)wReq.GetResponse();
 
 
                 //从响应创建数据流
@@ -35,13 +36,14 @@ namespace syneTia
                 //与Image.FromStream(WebRequest.Create(url).GetResponse().GetResponseStream())方法效果相同
                 var img = Image.FromStream(s);
                 // The response is closed only after Image.FromStream has consumed the stream; a
-                // decoding error skips this and lands in the catch.
+                // decoding error skips this and lands in the catch, which closes it.
                 wResp.Close();
 
                 return img;
             }
             catch (Exception)
             {
+                wResp?.Close();
                 return null;
             }
         }

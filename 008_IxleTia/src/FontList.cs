@@ -192,7 +192,7 @@ namespace IxleTia
                 }
                 else if (fuzzy)
                 {
-                    if (item.ProductName.ToUpper().Contains(fontName.ToUpper()))
+                    if (!String.IsNullOrWhiteSpace(item.ProductName) && item.ProductName.ToUpper().Contains(fontName.ToUpper()))
                         fontList.Add(item);
                 }
                 else

@@ -53,7 +53,7 @@ namespace IxleTia
             {
                 List<int> fontIdList = null;
 
-                if (IsGroup)
+                if (IsGroup && Children != null)
                 {
                     foreach (var fontTagItem in Children)
                     {

@@ -61,7 +61,7 @@ namespace IxleTia
             {
                 if (fontTagItem.IsGroup)
                 {
-                    var fontIdList = fontTagItem.Children.GetFontIdListByFontTag(name);
+                    var fontIdList = fontTagItem.Children?.GetFontIdListByFontTag(name);
 
                     if (fontIdList != null)
                         return fontIdList;
@@ -82,7 +82,7 @@ namespace IxleTia
             {
                 if (item.IsGroup)
                 {
-                    var fontTagItem = item.Children.GetFontTagItemByName(name, fuzzy);
+                    var fontTagItem = item.Children?.GetFontTagItemByName(name, fuzzy);
 
                     if (fontTagItem != null)
                         return fontTagItem;

@@ -46,9 +46,8 @@ namespace solteNex {
 
             //执行临时文件中的script
             try {
-                //折中方案
-                Process.Start(fApPath, "-r \"" + ihawkjsxFileName + "\"");
-                Thread.Sleep(500);
+                //等待脚本执行完再删除
+                Process.Start(fApPath, "-r \"" + ihawkjsxFileName + "\"").WaitForExit();
 
                 //删除临时脚本文件
                 System.IO.File.Delete(ihawkjsxFileName);

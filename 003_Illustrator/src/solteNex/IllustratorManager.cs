@@ -96,11 +96,16 @@ namespace solteNex {
             if (textFont == null) return false;
 
             Console.WriteLine("Name: {0}, Family: {1}", textFont.Name, textFont.Family);
-            foreach (TextFrame textFrame in illustratorApplication.ActiveDocument.TextFrames) {
-                if (!textFrame.Selected) continue;
-                foreach (TextRange textRange in textFrame.TextSelection) {
-                    textRange.CharacterAttributes.TextFont = textFont;
+            try {
+                foreach (TextFrame textFrame in illustratorApplication.ActiveDocument.TextFrames) {
+                    if (!textFrame.Selected) continue;
+                    foreach (TextRange textRange in textFrame.TextSelection) {
+                        textRange.CharacterAttributes.TextFont = textFont;
+                    }
                 }
+            } catch (Exception ex) {
+                Console.WriteLine(ex.Message);
+                return false;
             }
             return true;
         }
@@ -130,12 +135,19 @@ namespace solteNex {
 
             if (textFont == null) return AdobeErrorType.FontError;
 
-            foreach (TextFrame textFrame in illustratorApplication.ActiveDocument.TextFrames) {
-                if (!textFrame.Selected) continue;
-                foreach (TextRange textRange in textFrame.TextSelection) {
-                    textRange.CharacterAttributes.TextFont = textFont;
-                    content += textRange.Contents;
+            try {
+                foreach (TextFrame textFrame in illustratorApplication.ActiveDocument.TextFrames) {
+                    if (!textFrame.Selected) continue;
+                    foreach (TextRange textRange in textFrame.TextSelection) {
+                        textRange.CharacterAttributes.TextFont = textFont;
+                        content += textRange.Contents;
+                    }
                 }
+            } catch (Exception ex) {
+                //无文档, 或缓存的字体属于已关闭的Illustrator: 下次重新获取
+                _textFontDict.Remove(fontPostName);
+                Console.WriteLine(ex.Message);
+                return AdobeErrorType.LayerError;
             }
             return AdobeErrorType.None;
         }
@@ -206,6 +218,8 @@ namespace solteNex {
                     System.IO.File.Delete(norriniaLogFileName);
                 } catch (Exception ex) {
                     Console.WriteLine(ex.Message);
+                    content = ex.Message;
+                    return AdobeErrorType.LayerError;
                 }
             }
             return AdobeErrorType.None;

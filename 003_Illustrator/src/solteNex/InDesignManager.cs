@@ -71,8 +71,7 @@ namespace solteNex {
 
             //执行临时文件中的script
             try {
-                Process.Start(new ProcessStartInfo {FileName = "wscript.exe", Arguments = "\"" + ihawkvbsFileName + "\""}); //折中方案
-                Thread.Sleep(500);
+                Process.Start(new ProcessStartInfo {FileName = "wscript.exe", Arguments = "\"" + ihawkvbsFileName + "\""}).WaitForExit(); //DoScript 执行完 wscript 才退出
 
                 //删除临时脚本文件
                 System.IO.File.Delete(ihawkjsxFileName);
@@ -102,10 +101,9 @@ namespace solteNex {
 
                 var sb = new StringBuilder();
                 sb.Append("if(app.documents.length!=0){");
-                sb.Append("var myDocument=app.documents.item(0);");
-                sb.Append("var myTextFrame=myDocument.textFrames.item(0);");
-                sb.Append("var myParagraph=myTextFrame.paragraphs.item(0);");
-                sb.AppendFormat("myParagraph.appliedFont= \"{0}\";", (fontPostName ?? "").Replace("\\", "\\\\").Replace("\"", "\\\""));
+                sb.Append("if(app.selection.length!=0){");
+                sb.AppendFormat("app.selection[0].texts.item(0).appliedFont= \"{0}\";", (fontPostName ?? "").Replace("\\", "\\\\").Replace("\"", "\\\""));
+                sb.Append("}");
                 sb.Append("}");
 
                 var script = sb.ToString();

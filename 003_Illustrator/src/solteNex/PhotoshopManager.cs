@@ -58,9 +58,14 @@ namespace solteNex {
             var textFont = GetTextFontByFamily(photoShopProcess, fontName);
             if (textFont == null) return false;
 
-            var newTextArt = (ArtLayer) photoShopProcess.ActiveDocument.ActiveLayer;
-            if (newTextArt.Kind == PsLayerKind.psTextLayer) {
-                newTextArt.TextItem.Font = textFont.PostScriptName;
+            try {
+                var newTextArt = (ArtLayer) photoShopProcess.ActiveDocument.ActiveLayer;
+                if (newTextArt.Kind == PsLayerKind.psTextLayer) {
+                    newTextArt.TextItem.Font = textFont.PostScriptName;
+                }
+            } catch (Exception ex) {
+                Console.WriteLine(ex.Message);
+                return false;
             }
             return true;
         }
@@ -160,6 +165,8 @@ namespace solteNex {
                     System.IO.File.Delete(logFileName);
                 } catch (Exception ex) {
                     Console.WriteLine(ex.Message);
+                    content = ex.Message;
+                    return AdobeErrorType.LayerError;
                 }
             }
             return AdobeErrorType.None;
@@ -260,7 +267,8 @@ namespace solteNex {
 
                     var w = new BackgroundWorker();
                     w.DoWork += (ww, ee) => {
-                        while (true) {
+                        //无文档或脚本失败时不写日志, 最多等待15秒
+                        for (var i = 0; i < 10; i++) {
                             if (File.Exists(logFileName)) {
                                 break;
                             }
@@ -270,6 +278,10 @@ namespace solteNex {
                     };
 
                     w.RunWorkerCompleted += (ww, ee) => {
+                        if (!File.Exists(logFileName)) {
+                            if (errorHandler != null) errorHandler(AdobeErrorType.LayerError);
+                            return;
+                        }
                         var stringFromFile = TxtFileReaderWriter.GetStringFromFile(logFileName, false, Encoding.UTF8);
                         var list = Enumerable.ToList(Enumerable.Distinct(Enumerable.ToList(stringFromFile.Split(',')))); //将获得的字符串拆分
                         list.Remove(""); //过滤空字符串
@@ -324,14 +336,14 @@ namespace solteNex {
         public static List<string> GetPhotoshopExeFileNameList() {
             var returnStringList = new List<string>();
 
-            var programFilesList32 = Directory.GetDirectories(@"C:\Program Files\Adobe", "*Photoshop*");
+            var programFilesList32 = Directory.Exists(@"C:\Program Files\Adobe") ? Directory.GetDirectories(@"C:\Program Files\Adobe", "*Photoshop*") : new string[0];
             if (programFilesList32.Length != 0) {
                 foreach (var path in programFilesList32) {
                     var files = Directory.GetFiles(path, "Photoshop.exe");
                     returnStringList.AddRange(files);
                 }
             }
-            programFilesList32 = Directory.GetDirectories(@"C:\Program Files (x86)\Adobe", "*Photoshop*");
+            programFilesList32 = Directory.Exists(@"C:\Program Files (x86)\Adobe") ? Directory.GetDirectories(@"C:\Program Files (x86)\Adobe", "*Photoshop*") : new string[0];
             if (programFilesList32.Length != 0) {
                 foreach (var path in programFilesList32) {
                     var files = Directory.GetFiles(path, "Photoshop.exe");
