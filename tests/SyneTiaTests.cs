@@ -206,7 +206,7 @@ namespace Tests
             var onCircle = Calculator.GetIntersectionLineCircle(new PointF(0, 0), new PointF(1, 1), new PointF(0, 0), (float)Math.Sqrt(2));
             Assert.Equal(new[] { -1.0, 1.0 }, onCircle.Select(p => Math.Round(p.X, 3)).OrderBy(x => x));
             Assert.All(onCircle, p => Assert.Equal(p.X, p.Y, 3));
-            // two parabolas that cross at (10 - 2 * sqrt(5), 4) / 2 and its mirror
+            // two parabolas that cross at (5 - sqrt(5), 4) and its mirror
             var crossing = Calculator.GetIntersectionBezier2Bezier2(new PointF(0, 0), new PointF(5, 10), new PointF(10, 0), new PointF(0, 8), new PointF(5, -2), new PointF(10, 8));
             Assert.Equal(2.764, crossing.X, 1);
             Assert.Equal(4, crossing.Y, 1);

@@ -20,12 +20,7 @@ namespace albeTia
 			var ai = AuthorizationCodeManager.GetAuthorizationCode(query);
 			if (ai != null && string.IsNullOrWhiteSpace(ai.Msg) && !string.IsNullOrWhiteSpace(ai.Code))
 			{
-				var ti = AccessTokenManager.GetAccessTokenItem(Config.AppKey, Config.RedirectUrl, ai.Code, Config.AppSecret);
-				if (ti.ErrCode != 0)
-				{
-					return new UserInfoItem { ErrCode = ti.ErrCode, ErrMsg = ti.ErrMsg };
-				}
-				return GetUserInfoItem(Config.AppKey, ti.AccessToken, Config.AppSecret, ti.OpenId);
+				return GetUserInfoItemByCode(ai.Code);
 			}
 			return null;
 		}

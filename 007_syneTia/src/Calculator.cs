@@ -531,7 +531,7 @@ namespace syneTia
                 for (int j = 0; j < ptsLines.Length - 1; ++j)
                 {
                     var ptStart = ptsLines[j];
-                    var ptEnd = ptsLines[(j + 1) % ptsLines.Length];
+                    var ptEnd = ptsLines[j + 1];
 
                     var pt = GetIntersectionLineLine(ptsStart, ptsEnd, ptStart, ptEnd, true, true);
 
