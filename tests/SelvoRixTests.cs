@@ -57,11 +57,13 @@ namespace Tests
         [Fact]
         public void GlyphCoordinatesFollowRepeatedFlags()
         {
-            using (var reader = new FontReader(Sans))
+            // the second font keeps its glyph offsets in the short loca form (halved 16-bit values)
+            foreach (var (font, outlined, offMost) in new[] { (Sans, 1000, 18), ("/usr/share/fonts/truetype/dejavu/DejaVuSans-ExtraLight.ttf", 800, 74) })
+            using (var reader = new FontReader(font))
             {
                 var glyphs = reader.GetFontTable(new List<string> { "glyf" }).GlyfTable;
                 var outlines = glyphs.Where(g => g.GlyfTableItemHead.numberOfContours > 0).ToList();
-                Assert.True(outlines.Count > 1000);
+                Assert.True(outlines.Count > outlined);
                 var offBox = 0;
                 foreach (var glyph in outlines)
                 {
@@ -75,8 +77,8 @@ namespace Tests
                     var head = glyph.GlyfTableItemHead;
                     if (head.xMin != minX || head.xMax != maxX || head.yMin != minY || head.yMax != maxY) offBox++;
                 }
-                // The font stores a few bounding boxes (18 of its glyphs) a unit or so off their points.
-                Assert.InRange(offBox, 0, outlines.Count / 100);
+                // The fonts store a few bounding boxes (18 and 74 of their glyphs) a unit or so off their points.
+                Assert.InRange(offBox, 0, offMost);
             }
         }
 

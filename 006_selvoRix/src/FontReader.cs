@@ -891,13 +891,13 @@ namespace selvoRix
                 throw new ArgumentNullException("headTable");
             }
             var locaTable = new LocaTable();
-            if (headTable.indexToLocFormat == 1)//长偏移主表 - Uint32 4 byte
+            if (headTable.indexToLocFormat == 1 || headTable.indexToLocFormat == 0)//长偏移主表 - Uint32 4 byte；短偏移主表 - Uint16 2 byte，存偏移的一半
             {
-                var dataBuffer = new byte[4];
+                var dataBuffer = new byte[headTable.indexToLocFormat == 1 ? 4 : 2];
                 for (int i = 0; i < maxpTable.numGlyphs; i++)
                 {
-                    fs.Read(dataBuffer, 0, 4);
-                    var offset = (int)(BitConverter.ToUInt32(dataBuffer.Reverse().ToArray(), 0));
+                    fs.Read(dataBuffer, 0, dataBuffer.Length);
+                    var offset = headTable.indexToLocFormat == 1 ? (int)(BitConverter.ToUInt32(dataBuffer.Reverse().ToArray(), 0)) : BitConverter.ToUInt16(dataBuffer.Reverse().ToArray(), 0) * 2;
                     locaTable.Add(new LocaTableItem { offset = offset });
                     if (i > 0)
                     {
