@@ -11,7 +11,7 @@ namespace albeTia
 	class AccessTokenManager
 	{
 		/// <summary>
-		/// 获得s the access token item.
+		/// 获得access token item
 		/// </summary>
 		/// <returns>The access token item.</returns>
 		internal static AccessTokenItem GetAccessTokenItem(string appId, string redirectUrl, string code, string appSecret)
@@ -30,8 +30,7 @@ namespace albeTia
 				dict["redirect_uri"] = Common.UrlEncode(dict["redirect_uri"].ToString());
 				dict.Add("client_secret", sign);
 				var text = WebApiHelper.Post(Config.GetAccessTokenUrl, dict);
-				var item = JsonConvert.DeserializeObject<AccessTokenItem>(text);
-				return item;
+				return JsonConvert.DeserializeObject<AccessTokenItem>(text);
 			}
 			catch (Exception exc)
 			{

@@ -66,8 +66,7 @@ namespace albeTia
 				var sign = Common.OauthSign(dict, appSecret);
 				dict.Add("sign", sign);
 				var text = WebApiHelper.Post(Config.GetUserInfoApiUrl, dict);
-				var item = JsonConvert.DeserializeObject<UserInfoItem>(text);
-				return item;
+				return JsonConvert.DeserializeObject<UserInfoItem>(text);
 			}
 			catch (Exception exc)
 			{
