@@ -47,10 +47,10 @@ namespace DrateRex.EnterpriseManager
         public static string GetTimeStamp()
         {
             var startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1, 0, 0, 0, 0));
-            // Ticks are 100 ns, so dividing by 10000 gives milliseconds. Because the epoch is
+            // Ticks are 100 ns, so dividing by TicksPerMillisecond (10000) gives milliseconds. Because the epoch is
             // converted to local time, both sides of the subtraction are local. For example, 1.5 s
             // past it is 15,000,000 ticks, which yields "1500".
-            var time = (DateTime.Now.Ticks - startTime.Ticks) / 10000;
+            var time = (DateTime.Now.Ticks - startTime.Ticks) / TimeSpan.TicksPerMillisecond;
             return _timeStamp = time.ToString();
         }
         /// <summary>

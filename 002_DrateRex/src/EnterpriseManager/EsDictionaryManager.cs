@@ -11,9 +11,7 @@ namespace DrateRex.EnterpriseManager
         {
             try
             {
-                var param = esFontAuthRangeItem;
-                var apiUrl = EsConfig.EsFontAuthRangeListApiUrl;
-                var commongParam = new EsCommonParamModel()
+                var commonParam = new EsCommonParamModel()
                 {
                     Appid = EsConfig.Appid,
                     Timestamp = EsConfig.GetTimeStamp(),
@@ -22,7 +20,7 @@ namespace DrateRex.EnterpriseManager
                     ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
                     DiskSn = Machine.GetDiskVolumeSerialNumber()
                 };
-                return CallEsWebApi<EsFontAuthRangeList>(param, apiUrl, commongParam);
+                return CallEsWebApi<EsFontAuthRangeList>(esFontAuthRangeItem, EsConfig.EsFontAuthRangeListApiUrl, commonParam);
             }
             catch (Exception ex)
             {

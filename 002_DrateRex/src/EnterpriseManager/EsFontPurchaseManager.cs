@@ -11,9 +11,7 @@ namespace DrateRex.EnterpriseManager
         {
             try
             {
-                var param = esFontList;
-                var apiUrl = EsConfig.EsPurchasableFontListApiUrl;
-                var commongParam = new EsCommonParamModel()
+                var commonParam = new EsCommonParamModel()
                 {
                     Appid = EsConfig.Appid,
                     Timestamp = EsConfig.GetTimeStamp(),
@@ -22,7 +20,7 @@ namespace DrateRex.EnterpriseManager
                     ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
                     DiskSn = Machine.GetDiskVolumeSerialNumber()
                 };
-                return CallEsWebApi<EsFontList>(param, apiUrl, commongParam);
+                return CallEsWebApi<EsFontList>(esFontList, EsConfig.EsPurchasableFontListApiUrl, commonParam);
             }
             catch (Exception ex)
             {
@@ -55,9 +53,7 @@ namespace DrateRex.EnterpriseManager
         {
             try
             {
-                var param = esFontPurchaseRequestItem;
-                var apiUrl = EsConfig.EsAddEsFontPurchaseRequestApiUrl;
-                var commongParam = new EsCommonParamModel()
+                var commonParam = new EsCommonParamModel()
                 {
                     Appid = EsConfig.Appid,
                     Timestamp = EsConfig.GetTimeStamp(),
@@ -66,7 +62,7 @@ namespace DrateRex.EnterpriseManager
                     ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
                     DiskSn = Machine.GetDiskVolumeSerialNumber()
                 };
-                return CallEsWebApi<EsFontPurchaseRequestItem>(param, apiUrl, commongParam);
+                return CallEsWebApi<EsFontPurchaseRequestItem>(esFontPurchaseRequestItem, EsConfig.EsAddEsFontPurchaseRequestApiUrl, commonParam);
             }
             catch (Exception ex)
             {

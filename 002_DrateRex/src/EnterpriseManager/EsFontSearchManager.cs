@@ -11,9 +11,7 @@ namespace DrateRex.EnterpriseManager
         {
             try
             {
-                var param = esFontSearchItem;
-                var apiUrl = EsConfig.EsFontSearchListApiUrl;
-                var commongParam = new EsCommonParamModel()
+                var commonParam = new EsCommonParamModel()
                 {
                     Appid = EsConfig.Appid,
                     Timestamp = EsConfig.GetTimeStamp(),
@@ -22,7 +20,7 @@ namespace DrateRex.EnterpriseManager
                     ClientVersion = ApplicationManager.GetClientVersion(Assembly.GetExecutingAssembly()),
                     DiskSn = Machine.GetDiskVolumeSerialNumber()
                 };
-                return CallEsWebApi<EsFontList>(param, apiUrl, commongParam);
+                return CallEsWebApi<EsFontList>(esFontSearchItem, EsConfig.EsFontSearchListApiUrl, commonParam);
             }
             catch (Exception ex)
             {
