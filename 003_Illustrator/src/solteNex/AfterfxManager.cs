@@ -18,9 +18,9 @@ namespace solteNex {
         public static AdobeErrorType SetSelectionFontByPostNameByscript(string fontPostName, out string content) {
             content = "";
 
-            var fApPath = ProcessManager.GetProcessExecutablePath("afterfx");
+            var aePath = ProcessManager.GetProcessExecutablePath("afterfx");
 
-            if (string.IsNullOrWhiteSpace(fApPath)) {
+            if (string.IsNullOrWhiteSpace(aePath)) {
                 return AdobeErrorType.NoRunning;
             }
 
@@ -47,7 +47,7 @@ namespace solteNex {
             //执行临时文件中的script
             try {
                 //等待脚本执行完再删除
-                Process.Start(fApPath, "-r \"" + ihawkjsxFileName + "\"").WaitForExit();
+                Process.Start(aePath, "-r \"" + ihawkjsxFileName + "\"").WaitForExit();
 
                 //删除临时脚本文件
                 System.IO.File.Delete(ihawkjsxFileName);

@@ -14,7 +14,7 @@ namespace solteNex {
         #region 属性和方法
         public static bool IsRunning() {
             try {
-                return GetCurrentProcess() != null;
+                return GetActiveApplication() != null;
             } catch (Exception) {
                 return false;
             }
@@ -26,7 +26,7 @@ namespace solteNex {
         }
 
         public static void CreateDocument() {
-            var illustratorApplication = GetCurrentProcess();
+            var illustratorApplication = GetActiveApplication();
             if (illustratorApplication == null) return;
 
             try {
@@ -41,7 +41,7 @@ namespace solteNex {
         ///   Open Document
         /// </summary>
         public static void OpenDocument(string fileName) {
-            var illustratorApplication = GetCurrentProcess();
+            var illustratorApplication = GetActiveApplication();
             if (illustratorApplication == null) return;
 
             try {
@@ -53,7 +53,7 @@ namespace solteNex {
         }
 
         public static void OpenAndSaveAsPdf(string fileName) {
-            var illustratorApplication = GetCurrentProcess();
+            var illustratorApplication = GetActiveApplication();
             if (illustratorApplication == null) return;
 
             try {
@@ -68,8 +68,7 @@ namespace solteNex {
                     //Illustrator CC don't support version lowwer than Acrobat6
                     pdfOptions.Compatibility = AiPDFCompatibility.aiAcrobat6;
 
-                    var options = pdfOptions;
-                    currentDocument.SaveAs(fileName + ".pdf", options);
+                    currentDocument.SaveAs(fileName + ".pdf", pdfOptions);
                 } catch (Exception ex) {
                     Console.WriteLine(ex.Message);
                 }
@@ -89,7 +88,7 @@ namespace solteNex {
         /// <returns></returns>
         public static bool SetSelectionFont(string fontName) {
             //Application-->Document-->Layer-->TextArt-->TextRange-->Font
-            var illustratorApplication = GetCurrentProcess();
+            var illustratorApplication = GetActiveApplication();
             if (illustratorApplication == null) return false;
 
             var textFont = GetTextFontByFamily(illustratorApplication, fontName);
@@ -124,7 +123,7 @@ namespace solteNex {
             content = "";
 
             //Application-->Document-->Layer-->TextArt-->TextRange-->Font
-            var illustratorApplication = GetCurrentProcess();
+            var illustratorApplication = GetActiveApplication();
             if (illustratorApplication == null) return AdobeErrorType.NoRunning;
 
             var textFont = _textFontDict.ContainsKey(fontPostName) ? _textFontDict[fontPostName] : null;
@@ -228,13 +227,13 @@ namespace solteNex {
 
         #region 获得扩展WIN32属性值
         public static int GetHwnd() {
-            GetCurrentProcess();
+            GetActiveApplication();
             return -1;
         }
         #endregion
 
         #region private
-        private static Application GetCurrentProcess() {
+        private static Application GetActiveApplication() {
             Application curApplication = null;
             try {
                 curApplication = (Application) Marshal.GetActiveObject("Illustrator.Application");

@@ -106,8 +106,7 @@ namespace solteNex {
                 sb.Append("}");
                 sb.Append("}");
 
-                var script = sb.ToString();
-                inDesignApplication.DoScript(script, idScriptLanguage.idJavascript, Type.Missing, idUndoModes.idScriptRequest, "脚本");
+                inDesignApplication.DoScript(sb.ToString(), idScriptLanguage.idJavascript, Type.Missing, idUndoModes.idScriptRequest, "脚本");
                 return AdobeErrorType.None;
             } catch (Exception ex) {
                 content = ex.Message;

@@ -15,14 +15,14 @@ namespace solteNex {
         #region 属性和方法
         public static bool IsRunning() {
             try {
-                return GetCurrentProcess() != null;
+                return GetActiveApplication() != null;
             } catch (Exception) {
                 return false;
             }
         }
 
         public static void CreateDocument() {
-            var photoshopApplication = GetCurrentProcess();
+            var photoshopApplication = GetActiveApplication();
             if (photoshopApplication == null) return;
             try {
                 var missing = Missing.Value;
@@ -33,7 +33,7 @@ namespace solteNex {
         }
 
         public static void OpenDocument(string fileName) {
-            var photoshopApplication = GetCurrentProcess();
+            var photoshopApplication = GetActiveApplication();
             if (photoshopApplication == null) return;
             try {
                 var missing = Missing.Value;
@@ -52,14 +52,14 @@ namespace solteNex {
         /// <returns></returns>
         public static bool SetSelectionFont(string fontName) {
             //Application-->Document-->Layer-->TextArt-->TextRange-->Font
-            var photoShopProcess = GetCurrentProcess();
-            if (photoShopProcess == null) return false;
+            var photoshopApplication = GetActiveApplication();
+            if (photoshopApplication == null) return false;
 
-            var textFont = GetTextFontByFamily(photoShopProcess, fontName);
+            var textFont = GetTextFontByFamily(photoshopApplication, fontName);
             if (textFont == null) return false;
 
             try {
-                var newTextArt = (ArtLayer) photoShopProcess.ActiveDocument.ActiveLayer;
+                var newTextArt = (ArtLayer) photoshopApplication.ActiveDocument.ActiveLayer;
                 if (newTextArt.Kind == PsLayerKind.psTextLayer) {
                     newTextArt.TextItem.Font = textFont.PostScriptName;
                 }
@@ -81,11 +81,11 @@ namespace solteNex {
         public static AdobeErrorType SetSelectionFontByPostName(string fontPostName, out string content) {
             //Application-->Document-->Layer-->TextArt-->TextRange-->Font
             content = "";
-            var photoShopProcess = GetCurrentProcess();
-            if (photoShopProcess == null) return AdobeErrorType.NoRunning;
+            var photoshopApplication = GetActiveApplication();
+            if (photoshopApplication == null) return AdobeErrorType.NoRunning;
 
             try {
-                var newTextArt = (ArtLayer) photoShopProcess.ActiveDocument.ActiveLayer;
+                var newTextArt = (ArtLayer) photoshopApplication.ActiveDocument.ActiveLayer;
                 if (newTextArt.Kind == PsLayerKind.psTextLayer) {
                     newTextArt.TextItem.Font = fontPostName;
                     content = newTextArt.TextItem.Contents;
@@ -265,8 +265,8 @@ namespace solteNex {
                     Thread.Sleep(500);
                     System.IO.File.Delete(ihawkjsxFileName);
 
-                    var w = new BackgroundWorker();
-                    w.DoWork += (ww, ee) => {
+                    var worker = new BackgroundWorker();
+                    worker.DoWork += (sender, e) => {
                         //无文档或脚本失败时不写日志, 最多等待15秒
                         for (var i = 0; i < 10; i++) {
                             if (File.Exists(logFileName)) {
@@ -277,20 +277,20 @@ namespace solteNex {
                         }
                     };
 
-                    w.RunWorkerCompleted += (ww, ee) => {
+                    worker.RunWorkerCompleted += (sender, e) => {
                         if (!File.Exists(logFileName)) {
                             if (errorHandler != null) errorHandler(AdobeErrorType.LayerError);
                             return;
                         }
                         var stringFromFile = TxtFileReaderWriter.GetStringFromFile(logFileName, false, Encoding.UTF8);
-                        var list = Enumerable.ToList(Enumerable.Distinct(Enumerable.ToList(stringFromFile.Split(',')))); //将获得的字符串拆分
+                        var list = stringFromFile.Split(',').Distinct().ToList(); //将获得的字符串拆分
                         list.Remove(""); //过滤空字符串
 
                         if (successHandler != null) successHandler(list);
 
                         File.Delete(logFileName);
                     };
-                    w.RunWorkerAsync();
+                    worker.RunWorkerAsync();
                 } catch (Exception ex) {
                     Console.WriteLine(ex.Message);
                 }
@@ -300,13 +300,13 @@ namespace solteNex {
 
         #region 获得扩展WIN32属性值
         public static int GetHwnd() {
-            GetCurrentProcess();
+            GetActiveApplication();
             return -1;
         }
         #endregion
 
         #region private
-        private static Application GetCurrentProcess() {
+        private static Application GetActiveApplication() {
             Application curApplication = null;
             try {
                 curApplication = (Application) Marshal.GetActiveObject("Photoshop.Application");

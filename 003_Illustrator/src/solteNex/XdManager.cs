@@ -16,9 +16,9 @@ namespace solteNex {
         public static AdobeErrorType SetSelectionFontByPostNameByscript(string fontPostName, out string content) {
             content = "";
 
-            var fApPath = ProcessManager.GetProcessExecutablePath("XD");
+            var xdPath = ProcessManager.GetProcessExecutablePath("XD");
 
-            if (string.IsNullOrWhiteSpace(fApPath)) {
+            if (string.IsNullOrWhiteSpace(xdPath)) {
                 return AdobeErrorType.NoRunning;
             }
 
@@ -47,7 +47,7 @@ namespace solteNex {
             TxtFileReaderWriter.SaveStringToFile(ihawkjsxFileName, sb.ToString(), Encoding.UTF8, false);
 
             //执行临时文件中的script
-            using (var result = CmdExecuter.RunCmdScript(fApPath, ihawkjsxFileName)) {
+            using (var result = CmdExecuter.RunCmdScript(xdPath, ihawkjsxFileName)) {
                 Console.WriteLine(result.ReadToEnd());
                 result.Close();
                 try {
