@@ -102,7 +102,7 @@ namespace EvdaRio
                     g.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
 
                     g.Clear(Color.FromArgb(74, 92, 153)); // 4a5c99
-                    mainPainter.DrawParagraph(g, Paragraph1, new RectangleF(0, 0, 600, 400), 80, 64, Color.White);
+                    mainPainter.DrawParagraph(g, Paragraph, new RectangleF(0, 0, 600, 400), 80, 64, Color.White);
 
                     g.Save();
                 }
@@ -113,7 +113,7 @@ namespace EvdaRio
             return "success";
         }
 
-        private static readonly List<string> Paragraph1 = new List<string>
+        private static readonly List<string> Paragraph = new List<string>
         {
             "VWXYZ",
             "OPQRSTU",
