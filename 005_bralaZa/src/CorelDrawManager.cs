@@ -30,7 +30,7 @@ namespace bralaZa
         {
             try
             {
-                return GetCurrentProcess() != null;
+                return GetRunningApplication() != null;
             }
             catch (Exception)
             {
@@ -41,7 +41,7 @@ namespace bralaZa
         public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
         {
             content = "";
-            var application = GetCurrentProcess();
+            var application = GetRunningApplication();
             if (application == null) return CorelDrawErrorType.ProcessNotRunning;
             Shape shape = application.ActiveShape;
             if (shape == null || shape.Type != cdrShapeType.cdrTextShape) return CorelDrawErrorType.ShapeNotExist;
@@ -52,7 +52,7 @@ namespace bralaZa
             return CorelDrawErrorType.Good;
         }
 
-        private static Corel.Interop.CorelDRAW.Application GetCurrentProcess()
+        private static Corel.Interop.CorelDRAW.Application GetRunningApplication()
         {
             Corel.Interop.CorelDRAW.Application application = null;
             try
