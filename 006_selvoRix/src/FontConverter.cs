@@ -13,10 +13,10 @@ namespace selvoRix
         /// </summary>
         public void Font2Svg(string fontFileName, string svgFileName)
         {
-            FontTable fonttable;
+            FontTable fontTable;
             using (FontReader reader = new FontReader(fontFileName))
-                fonttable = reader.GetFontTable(new List<string>() { "cmap", "glyf", "head", "loca", "name", "OS/2", "post" });
-            CmapSubTableFormat4 format4 = fonttable.CmapTable.CmapSubTables.Find(subTable => subTable.Format4 != null).Format4;
+                fontTable = reader.GetFontTable(new List<string>() { "cmap", "glyf", "head", "loca", "name", "OS/2", "post" });
+            CmapSubTableFormat4 format4 = fontTable.CmapTable.CmapSubTables.Find(subTable => subTable.Format4 != null).Format4;
 
             using (StreamWriter sw = new StreamWriter(svgFileName, false, new UTF8Encoding(false)))
             {
@@ -25,22 +25,22 @@ namespace selvoRix
                 sw.WriteLine(@"<svg xmlns=""http://www.w3.org/2000/svg"" xmlns:xlink=""http://www.w3.org/1999/xlink"" version=""1.1"">");
                 sw.WriteLine("<metadata>");
                 sw.WriteLine("Created by Fontsmith at {0}", DateTime.Now);
-                sw.WriteLine("{0}", fonttable.NameTable.NameRecords[0].nameString);
+                sw.WriteLine("{0}", fontTable.NameTable.NameRecords[0].nameString);
                 sw.WriteLine("</metadata>");
                 sw.WriteLine(@"<defs>");
-                sw.WriteLine(@"<font id=""{0}"" horiz-adv-x=""{1}"" vert-adv-y=""{1}"" >", fonttable.NameTable.NameRecords[6].nameString, fonttable.HeadTable.unitsPerEm);
+                sw.WriteLine(@"<font id=""{0}"" horiz-adv-x=""{1}"" vert-adv-y=""{1}"" >", fontTable.NameTable.NameRecords[6].nameString, fontTable.HeadTable.unitsPerEm);
                 sw.WriteLine("\t<font-face");
-                sw.WriteLine("\t\tfont-family=\"{0}\"", fonttable.NameTable.NameRecords[1].nameString);
-                sw.WriteLine("\t\tfont-weight=\"{0}\"", fonttable.Os2Table.usWeightClass);
+                sw.WriteLine("\t\tfont-family=\"{0}\"", fontTable.NameTable.NameRecords[1].nameString);
+                sw.WriteLine("\t\tfont-weight=\"{0}\"", fontTable.Os2Table.usWeightClass);
                 sw.WriteLine("\t\tfont-stretch=\"normal\"");
                 sw.WriteLine("\t\tfont-style=\"normal\"");
-                sw.WriteLine("\t\tunits-per-em=\"{0}\"", fonttable.HeadTable.unitsPerEm);
-                sw.WriteLine("\t\tpanose-1=\"{0} {1} {2} {3} {4} {5} {6} {7} {8} {9}\"", fonttable.Os2Table.panose.bFamilyType, fonttable.Os2Table.panose.bSerifStyle, fonttable.Os2Table.panose.bWeight, fonttable.Os2Table.panose.bProportion, fonttable.Os2Table.panose.bContrast, fonttable.Os2Table.panose.bStrokeVariation, fonttable.Os2Table.panose.bArmStyle, fonttable.Os2Table.panose.bLetterform, fonttable.Os2Table.panose.bMidline, fonttable.Os2Table.panose.bXHeight);
-                sw.WriteLine("\t\tascent=\"{0}\"", fonttable.Os2Table.sTypoAscender);
-                sw.WriteLine("\t\tdescent=\"{0}\"", fonttable.Os2Table.sTypoDescender);
-                sw.WriteLine("\t\tbbox=\"{0} {1} {2} {3}\"", fonttable.HeadTable.xMin, fonttable.HeadTable.yMin, fonttable.HeadTable.xMax, fonttable.HeadTable.yMax);
-                sw.WriteLine("\t\tunderline-thickness=\"{0}\"", fonttable.PostTable.PostHeader.underlineThickness);
-                sw.WriteLine("\t\tunderline-position=\"{0}\"", fonttable.PostTable.PostHeader.underlinePosition);
+                sw.WriteLine("\t\tunits-per-em=\"{0}\"", fontTable.HeadTable.unitsPerEm);
+                sw.WriteLine("\t\tpanose-1=\"{0} {1} {2} {3} {4} {5} {6} {7} {8} {9}\"", fontTable.Os2Table.panose.bFamilyType, fontTable.Os2Table.panose.bSerifStyle, fontTable.Os2Table.panose.bWeight, fontTable.Os2Table.panose.bProportion, fontTable.Os2Table.panose.bContrast, fontTable.Os2Table.panose.bStrokeVariation, fontTable.Os2Table.panose.bArmStyle, fontTable.Os2Table.panose.bLetterform, fontTable.Os2Table.panose.bMidline, fontTable.Os2Table.panose.bXHeight);
+                sw.WriteLine("\t\tascent=\"{0}\"", fontTable.Os2Table.sTypoAscender);
+                sw.WriteLine("\t\tdescent=\"{0}\"", fontTable.Os2Table.sTypoDescender);
+                sw.WriteLine("\t\tbbox=\"{0} {1} {2} {3}\"", fontTable.HeadTable.xMin, fontTable.HeadTable.yMin, fontTable.HeadTable.xMax, fontTable.HeadTable.yMax);
+                sw.WriteLine("\t\tunderline-thickness=\"{0}\"", fontTable.PostTable.PostHeader.underlineThickness);
+                sw.WriteLine("\t\tunderline-position=\"{0}\"", fontTable.PostTable.PostHeader.underlinePosition);
                 sw.WriteLine("\t\tunicode-range=\"U+{0}-{1}\"", format4.startCount[0].ToString("X"), format4.endCount[format4.endCount.Length - 2].ToString("X"));
                 sw.WriteLine("\t/>");
                 sw.WriteLine("\t<missing-glyph />");

@@ -83,7 +83,7 @@ namespace selvoRix
                 using (var reader = new FontReader(fileName))
                 {
                     var fsSelection = reader.GetFontTable(new System.Collections.Generic.List<string>() { "OS/2" }).Os2Table.fsSelection;
-                    var itacle = (fsSelection & 0x01);
+                    var italic = (fsSelection & 0x01);
                     var bold = (fsSelection & 0x20) >> 5;
                     var regular = (fsSelection & 0x40) >> 6;
 
@@ -93,7 +93,7 @@ namespace selvoRix
                     }
                     else if (bold == 0x01)
                     {
-                        if (itacle == 0x01)
+                        if (italic == 0x01)
                         {
                             style = FontStyle.Bold | FontStyle.Italic;
                         }
@@ -102,7 +102,7 @@ namespace selvoRix
                             style = FontStyle.Bold;
                         }
                     }
-                    else if (itacle == 0x01)
+                    else if (italic == 0x01)
                     {
                         style = FontStyle.Italic;
                     }

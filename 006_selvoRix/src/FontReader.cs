@@ -679,7 +679,7 @@ namespace selvoRix
 
             var glyfTableItem = new GlyfTableItem();            
             glyfTableItem.GlyfTableItemHead = locaTableItem.length > 0 ? GetGlyfTableItemHead(fs) : new GlyfTableItemHead();
-            glyfTableItem.GlyfTableItemBody = (glyfTableItem.GlyfTableItemHead.numberOfContours > 0) ? GetGlyfTableItembody(fs, glyfTableItem.GlyfTableItemHead) : new GlyfTableItemBody();
+            glyfTableItem.GlyfTableItemBody = (glyfTableItem.GlyfTableItemHead.numberOfContours > 0) ? GetGlyfTableItemBody(fs, glyfTableItem.GlyfTableItemHead) : new GlyfTableItemBody();
             return glyfTableItem;
         }
 
@@ -716,7 +716,7 @@ namespace selvoRix
         /// <param name="fs">文件流</param>
         /// <param name="glyfTableItemHead">符号项头部</param>
         /// <returns>符号项体部</returns>
-        private GlyfTableItemBody GetGlyfTableItembody(FileStream fs, GlyfTableItemHead glyfTableItemHead)
+        private GlyfTableItemBody GetGlyfTableItemBody(FileStream fs, GlyfTableItemHead glyfTableItemHead)
         {
             if (fs == null || fs.Length == 0)
             {
