@@ -1075,7 +1075,7 @@ namespace syneTia
             p41 = PointF.Empty;
             p51 = PointF.Empty;
 
-            var t = GetBeizer3PointValueT(p0, p1, p2, p3, p);
+            var t = GetBezier3PointValueT(p0, p1, p2, p3, p);
 
             if (Math.Abs(t - (-1)) <= 0)
             {
@@ -1110,7 +1110,7 @@ namespace syneTia
         /// <param name="alpha">误差大小</param>
         /// <param name="time">精度大小</param>
         /// <returns>拆分T值</returns>
-        private static float GetBeizer3PointValueT(PointF p0, PointF p1, PointF p2, PointF p3, PointF p, float alpha = 1, int time = 10000)
+        private static float GetBezier3PointValueT(PointF p0, PointF p1, PointF p2, PointF p3, PointF p, float alpha = 1, int time = 10000)
         {
             for (int i = 0; i <= time; i++)
             {
@@ -1153,9 +1153,8 @@ namespace syneTia
             PointF[] ps = new PointF[accuracy + 1];
             for (int i = 0; i <= accuracy; i++)
             {
-                PointF tagP;
-                tagP = default(PointF);
-                float r1 = (float)i / (float)accuracy;
+                PointF tagP = default(PointF);
+                float r1 = (float)i / accuracy;
                 tagP.X = (1 - r1) * (1 - r1) * pt0.X + 2 * r1 * (1 - r1) * pt1.X + r1 * r1 * pt2.X;
                 tagP.Y = (1 - r1) * (1 - r1) * pt0.Y + 2 * r1 * (1 - r1) * pt1.Y + r1 * r1 * pt2.Y;
                 ps[i] = tagP;

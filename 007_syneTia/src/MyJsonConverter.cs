@@ -25,8 +25,7 @@ namespace syneTia
                     NullValueHandling = NullValueHandling.Ignore,
                     DefaultValueHandling = DefaultValueHandling.Ignore
                 };
-                var jsonString = JsonConvert.SerializeObject(sender, setting);
-                return jsonString;
+                return JsonConvert.SerializeObject(sender, setting);
             }
             catch (Exception)
             {
@@ -48,8 +47,7 @@ namespace syneTia
                 {
                     NullValueHandling = NullValueHandling.Ignore
                 };
-                var jsonString = JsonConvert.SerializeObject(sender, setting);
-                return jsonString;
+                return JsonConvert.SerializeObject(sender, setting);
             }
             catch (Exception)
             {
@@ -65,8 +63,7 @@ namespace syneTia
             }
             try
             {
-                var jsonString = JsonConvert.SerializeObject(sender);
-                return jsonString;
+                return JsonConvert.SerializeObject(sender);
             }
             catch (Exception)
             {
@@ -80,8 +77,7 @@ namespace syneTia
             {
                 // A null or malformed string throws inside the library and ends in the catch, so
                 // callers cannot tell a failure from JSON that is literally null.
-                T obj = JsonConvert.DeserializeObject<T>(json);
-                return obj;
+                return JsonConvert.DeserializeObject<T>(json);
             }
             catch (Exception ex)
             {

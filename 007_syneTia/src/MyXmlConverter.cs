@@ -69,10 +69,10 @@ namespace syneTia
         public static string Serialize<T>(T sender, Encoding encoding, bool blankNamespaces = false)
         {
             string str;
-            using (var streamWriter = new MemoryStream())
+            using (var memoryStream = new MemoryStream())
             {
                 var serializer = new XmlSerializer(typeof(T));
-                var textWriter = new StreamWriter(streamWriter, encoding);
+                var textWriter = new StreamWriter(memoryStream, encoding);
                 if (blankNamespaces)
                 {
                     serializer.Serialize(textWriter, sender, BlankXmlSerializerNamespaces);
@@ -84,8 +84,8 @@ namespace syneTia
                 textWriter.Flush();
                 // The stream holds the text XmlSerializer wrote in the caller's encoding; turning
                 // it back into a string is left to DataTypeConverter.Stream2String with the same one.
-                str = DataTypeConverter.Stream2String(streamWriter, encoding);
-                streamWriter.Close();
+                str = DataTypeConverter.Stream2String(memoryStream, encoding);
+                memoryStream.Close();
             }
             return str;
         }
