@@ -32,7 +32,7 @@ namespace IxleTia
         {
             get
             {
-                int num = 0;
+                int count = 0;
 
                 foreach (FontItem item in this)
                 {
@@ -40,16 +40,16 @@ namespace IxleTia
                     {
                         if (item.Children != null && item.Children.Count > 0)
                         {
-                            num += item.Children.FontCount;
+                            count += item.Children.FontCount;
                         }
                     }
                     else
                     {
-                        num++;
+                        count++;
                     }
                 }
 
-                return num;
+                return count;
             }
         }
 
@@ -58,7 +58,7 @@ namespace IxleTia
         {
             get
             {
-                int num = 0;
+                int count = 0;
 
                 foreach (FontItem item in this)
                 {
@@ -66,19 +66,19 @@ namespace IxleTia
                     {
                         if (item.Children != null && item.Children.Count > 0)
                         {
-                            num += item.Children.ActivatedFontCount;
+                            count += item.Children.ActivatedFontCount;
                         }
                     }
                     else
                     {
                         if (item.IsActivated)
                         {
-                            num++;
+                            count++;
                         }
                     }
                 }
 
-                return num;
+                return count;
             }
         }
 

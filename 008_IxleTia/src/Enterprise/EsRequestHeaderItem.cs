@@ -6,9 +6,9 @@ namespace IxleTia.Enterprise
     {
         public EsRequestHeaderItem(NameValueCollection headers)
         {
-            int tmp;
+            int platformId;
 
-            PlatformId = !int.TryParse(headers["PlatformId"], out tmp) ? -1 : tmp;
+            PlatformId = !int.TryParse(headers["PlatformId"], out platformId) ? -1 : platformId;
             ClientVersion = headers["ClientVersion"];
             DiskSn = headers["DiskSn"];
         }
